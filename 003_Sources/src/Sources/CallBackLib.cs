@@ -1,0 +1,158 @@
+#region
+
+using System.Drawing;
+using System.Windows.Forms;
+
+#endregion
+
+namespace CallBackLib
+{
+    public class CallBackLib
+    {
+        #region Delegates
+
+        private delegate void SetLabelTextCallBack(Label label, string text);
+
+        private delegate void SetBoxTextCallBack(TextBox tb, string text);
+
+        private delegate void SetTextBoxEnableCallback(TextBox tb, bool flag);
+
+        private delegate void SetButtonEnableCallback(Button tb, bool flag);
+
+        private delegate void SetComboBoxCallback(ComboBox cb, string str);
+
+        private delegate void SetComboBoxEnableCallback(ComboBox cb, bool flag);
+
+        private delegate void SetComboBoxItemCallBack(ComboBox cb, int index, string text);
+
+        private delegate void SetRadioButtonCheckCallback(RadioButton rb, bool flag);
+
+        private delegate void SetPanelCallback(Panel panel, bool flag);
+
+        #endregion
+
+        public void SetLabelText(Label label, string text)
+        {
+            if (label.InvokeRequired)
+            {
+                SetLabelTextCallBack deleg = SetLabelText;
+                label.Invoke(deleg, label, text);
+            }
+            else
+                label.Text = text;
+        }
+
+        public void SetBoxText(TextBox tb, string text)
+        {
+            if (tb.InvokeRequired)
+            {
+                SetBoxTextCallBack deleg = SetBoxText;
+                tb.Invoke(deleg, tb, text);
+            }
+            else
+            {
+                tb.ForeColor = Color.Black;
+                tb.Text = text;
+            }
+        }
+
+        public void SetTextBoxEnable(TextBox tb, bool flag)
+        {
+            if (tb.InvokeRequired)
+            {
+                SetTextBoxEnableCallback deleg = SetTextBoxEnable;
+                tb.Invoke(deleg, tb, flag);
+            }
+            else
+                tb.Enabled = flag;
+        }
+
+        public void SetButtonEnable(Button tb, bool flag)
+        {
+            if (tb.InvokeRequired)
+            {
+                SetButtonEnableCallback deleg = SetButtonEnable;
+                tb.Invoke(deleg, tb, flag);
+            }
+            else
+                tb.Enabled = flag;
+        }
+
+        public void SetComboBoxText(ComboBox cb, string str)
+        {
+            if (cb.InvokeRequired)
+            {
+                SetComboBoxCallback deleg = SetComboBoxText;
+                cb.Invoke(deleg, cb, str);
+            }
+            else
+            {
+                cb.Text = str;
+                cb.ForeColor = Color.Black;
+            }
+        }
+
+        public void SetComboBoxEnable(ComboBox cb, bool flag)
+        {
+            if (cb.InvokeRequired)
+            {
+                SetComboBoxEnableCallback deleg = SetComboBoxEnable;
+                cb.Invoke(deleg, cb, flag);
+            }
+            else
+                cb.Enabled = flag;
+        }
+
+        public void SetComboBoxItem(ComboBox cb, int index, string text)
+        {
+            if (cb.InvokeRequired)
+            {
+                SetComboBoxItemCallBack deleg = SetComboBoxItem;
+                cb.Invoke(deleg, cb, index, text);
+            }
+            else
+            {
+                cb.Items[index] = text;
+                cb.ForeColor = Color.Black;
+            }
+        }
+
+        public void SetRadioButtonCheck(RadioButton rb, bool flag)
+        {
+            if (rb.InvokeRequired)
+            {
+                SetRadioButtonCheckCallback deleg = SetRadioButtonCheck;
+                rb.Invoke(deleg, rb, flag);
+            }
+            else
+                rb.Checked = flag;
+        }
+
+        public void SetPanelEnable(Panel panel, bool flag)
+        {
+            if (panel.InvokeRequired)
+            {
+                SetPanelCallback deleg = SetPanelEnable;
+                panel.Invoke(deleg, panel, flag);
+            }
+            else
+                panel.Enabled = flag;
+        }
+
+        public string MeterFormatter(string value, int places)
+        {
+            double number = System.Convert.ToDouble(value);
+            if (places < 0)
+            {
+                if (number >= 1000)
+                    return System.Convert.ToInt32(number) + ".";
+                if (number >= 100)
+                    return number.ToString("F1");
+                if (number >= 10)
+                    return number.ToString("F2");
+                return number.ToString("F3");
+            }
+            return number.ToString("F" + places);
+        }
+    }
+}
