@@ -8,7 +8,7 @@ namespace FentaVia.MFPort
         /**
          * Factory Calibrations Events
          */
-        public event MFPort.MeterDelegate FactoryTCDiffDeltaEvent;
+        public event MeterDelegate FactoryTCDiffDeltaEvent;
         protected virtual void OnFactoryTCDiffDeltaEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryTCDiffDeltaEvent != null)
@@ -16,7 +16,7 @@ namespace FentaVia.MFPort
                 FactoryTCDiffDeltaEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryTCSpanModifierEvent;
+        public event MeterDelegate FactoryTCSpanModifierEvent;
         protected virtual void OnFactoryTCSpanModifierEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryTCSpanModifierEvent != null)
@@ -24,7 +24,7 @@ namespace FentaVia.MFPort
                 FactoryTCSpanModifierEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryTCTotalBVEvent;
+        public event MeterDelegate FactoryTCTotalBVEvent;
         protected virtual void OnFactoryTCTotalBVEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryTCTotalBVEvent != null)
@@ -32,7 +32,7 @@ namespace FentaVia.MFPort
                 FactoryTCTotalBVEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryP_ControlEvent;
+        public event MeterDelegate FactoryP_ControlEvent;
         protected virtual void OnFactoryP_ControlEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryP_ControlEvent != null)
@@ -40,7 +40,7 @@ namespace FentaVia.MFPort
                 FactoryP_ControlEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryI_ControlEvent;
+        public event MeterDelegate FactoryI_ControlEvent;
         protected virtual void OnFactoryI_ControlEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryI_ControlEvent != null)
@@ -48,7 +48,7 @@ namespace FentaVia.MFPort
                 FactoryI_ControlEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryPredictorEvent;
+        public event MeterDelegate FactoryPredictorEvent;
         protected virtual void OnFactoryPredictorEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryPredictorEvent != null)
@@ -56,7 +56,7 @@ namespace FentaVia.MFPort
                 FactoryPredictorEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryPercentCutOffEvent;
+        public event MeterDelegate FactoryPercentCutOffEvent;
         protected virtual void OnFactoryPercentCutOffEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryPercentCutOffEvent != null)
@@ -64,7 +64,7 @@ namespace FentaVia.MFPort
                 FactoryPercentCutOffEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryBoxCarEvent;
+        public event MeterDelegate FactoryBoxCarEvent;
         protected virtual void OnFactoryBoxCarEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryBoxCarEvent != null)
@@ -72,7 +72,7 @@ namespace FentaVia.MFPort
                 FactoryBoxCarEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryMinPWM_Event;
+        public event MeterDelegate FactoryMinPWM_Event;
         protected virtual void OnFactoryMinPWM_Event(MFPort.MeterEventArgs e)
         {
             if (FactoryMinPWM_Event != null)
@@ -80,7 +80,7 @@ namespace FentaVia.MFPort
                 FactoryMinPWM_Event(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryMaxPWM_Event;
+        public event MeterDelegate FactoryMaxPWM_Event;
         protected virtual void OnFactoryMaxPWM_Event(MFPort.MeterEventArgs e)
         {
             if (FactoryMaxPWM_Event != null)
@@ -88,7 +88,7 @@ namespace FentaVia.MFPort
                 FactoryMaxPWM_Event(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryOut5ZeroEvent;
+        public event MeterDelegate FactoryOut5ZeroEvent;
         protected virtual void OnFactoryOut5ZeroEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryOut5ZeroEvent != null)
@@ -96,7 +96,7 @@ namespace FentaVia.MFPort
                 FactoryOut5ZeroEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryOut1ZeroEvent;
+        public event MeterDelegate FactoryOut1ZeroEvent;
         protected virtual void OnFactoryOut1ZeroEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryOut1ZeroEvent != null)
@@ -104,7 +104,7 @@ namespace FentaVia.MFPort
                 FactoryOut1ZeroEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryOut10ZeroEvent;
+        public event MeterDelegate FactoryOut10ZeroEvent;
         protected virtual void OnFactoryOut10ZeroEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryOut10ZeroEvent != null)
@@ -112,7 +112,7 @@ namespace FentaVia.MFPort
                 FactoryOut10ZeroEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryOut20ZeroEvent;
+        public event MeterDelegate FactoryOut20ZeroEvent;
         protected virtual void OnFactoryOut20ZeroEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryOut20ZeroEvent != null)
@@ -120,7 +120,7 @@ namespace FentaVia.MFPort
                 FactoryOut20ZeroEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryOut4ZeroEvent;
+        public event MeterDelegate FactoryOut4ZeroEvent;
         protected virtual void OnFactoryOut4ZeroEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryOut4ZeroEvent != null)
@@ -128,7 +128,7 @@ namespace FentaVia.MFPort
                 FactoryOut4ZeroEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryOut5SpanEvent;
+        public event MeterDelegate FactoryOut5SpanEvent;
         protected virtual void OnFactoryOut5SpanEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryOut5SpanEvent != null)
@@ -136,7 +136,7 @@ namespace FentaVia.MFPort
                 FactoryOut5SpanEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryOut10SpanEvent;
+        public event MeterDelegate FactoryOut10SpanEvent;
         protected virtual void OnFactoryOut10SpanEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryOut10SpanEvent != null)
@@ -144,7 +144,7 @@ namespace FentaVia.MFPort
                 FactoryOut10SpanEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryOut20SpanEvent;
+        public event MeterDelegate FactoryOut20SpanEvent;
         protected virtual void OnFactoryOut20SpanEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryOut20SpanEvent != null)
@@ -152,7 +152,7 @@ namespace FentaVia.MFPort
                 FactoryOut20SpanEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryIn5ZeroEvent;
+        public event MeterDelegate FactoryIn5ZeroEvent;
         protected virtual void OnFactoryIn5ZeroEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryIn5ZeroEvent != null)
@@ -160,7 +160,7 @@ namespace FentaVia.MFPort
                 FactoryIn5ZeroEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryIn1ZeroEvent;
+        public event MeterDelegate FactoryIn1ZeroEvent;
         protected virtual void OnFactoryIn1ZeroEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryIn1ZeroEvent != null)
@@ -168,7 +168,7 @@ namespace FentaVia.MFPort
                 FactoryIn1ZeroEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryIn10ZeroEvent;
+        public event MeterDelegate FactoryIn10ZeroEvent;
         protected virtual void OnFactoryIn10ZeroEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryIn10ZeroEvent != null)
@@ -176,7 +176,7 @@ namespace FentaVia.MFPort
                 FactoryIn10ZeroEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryIn20ZeroEvent;
+        public event MeterDelegate FactoryIn20ZeroEvent;
         protected virtual void OnFactoryIn20ZeroEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryIn20ZeroEvent != null)
@@ -184,7 +184,7 @@ namespace FentaVia.MFPort
                 FactoryIn20ZeroEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryIn4ZeroEvent;
+        public event MeterDelegate FactoryIn4ZeroEvent;
         protected virtual void OnFactoryIn4ZeroEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryIn4ZeroEvent != null)
@@ -192,7 +192,7 @@ namespace FentaVia.MFPort
                 FactoryIn4ZeroEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryIn5SpanEvent;
+        public event MeterDelegate FactoryIn5SpanEvent;
         protected virtual void OnFactoryIn5SpanEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryIn5SpanEvent != null)
@@ -200,7 +200,7 @@ namespace FentaVia.MFPort
                 FactoryIn5SpanEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryIn10SpanEvent;
+        public event MeterDelegate FactoryIn10SpanEvent;
         protected virtual void OnFactoryIn10SpanEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryIn10SpanEvent != null)
@@ -208,7 +208,7 @@ namespace FentaVia.MFPort
                 FactoryIn10SpanEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryIn20SpanEvent;
+        public event MeterDelegate FactoryIn20SpanEvent;
         protected virtual void OnFactoryIn20SpanEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryIn20SpanEvent != null)
@@ -216,7 +216,7 @@ namespace FentaVia.MFPort
                 FactoryIn20SpanEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryMeasured5ZeroEvent;
+        public event MeterDelegate FactoryMeasured5ZeroEvent;
         protected virtual void OnFactoryMeasured5ZeroEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryMeasured5ZeroEvent != null)
@@ -224,7 +224,7 @@ namespace FentaVia.MFPort
                 FactoryMeasured5ZeroEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryMeasured1ZeroEvent;
+        public event MeterDelegate FactoryMeasured1ZeroEvent;
         protected virtual void OnFactoryMeasured1ZeroEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryMeasured1ZeroEvent != null)
@@ -232,7 +232,7 @@ namespace FentaVia.MFPort
                 FactoryMeasured1ZeroEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryMeasured10ZeroEvent;
+        public event MeterDelegate FactoryMeasured10ZeroEvent;
         protected virtual void OnFactoryMeasured10ZeroEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryMeasured10ZeroEvent != null)
@@ -240,7 +240,7 @@ namespace FentaVia.MFPort
                 FactoryMeasured10ZeroEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryMeasured20ZeroEvent;
+        public event MeterDelegate FactoryMeasured20ZeroEvent;
         protected virtual void OnFactoryMeasured20ZeroEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryMeasured20ZeroEvent != null)
@@ -248,7 +248,7 @@ namespace FentaVia.MFPort
                 FactoryMeasured20ZeroEvent(this, e);
             }
         }
-        public event MFPort.MeterDelegate FactoryMeasured4ZeroEvent;
+        public event MeterDelegate FactoryMeasured4ZeroEvent;
         protected virtual void OnFactoryMeasured4ZeroEvent(MFPort.MeterEventArgs e)
         {
             if (FactoryMeasured4ZeroEvent != null)

@@ -1,11 +1,15 @@
 using System;
-using MeterParams;
+using MeterParameters;
 using System.IO.Ports;
+
+using MeterEventArgs = FentaVia.MFPort.MFPort.MeterEventArgs;
 
 namespace FentaVia.MFPort
 {
     public partial class Meter : IDisposable
     {
+        private MeterDelegate bz, ca, cb, cc, cd, ce, cf, cg, ch, ci, cj, ck, cl, cm, cn, co, cp, cq, cr, cs, ct, cu, cv, cw, cx, cy, cz, da, db, dc, dd, de;
+
         #region Events
         public event MeterDelegate BoxCarEvent
         {

@@ -2,6 +2,8 @@ using System;
 using System.IO.Ports;
 using System.Windows;
 
+using MeterEventArgs = FentaVia.MFPort.MFPort.MeterEventArgs;
+
 namespace FentaVia.MFPort
 {
     public partial class Meter : IDisposable

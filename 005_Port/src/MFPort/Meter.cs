@@ -1,5 +1,7 @@
 using System;
 
+using MeterEventArgs = FentaVia.MFPort.MFPort.MeterEventArgs;
+
 namespace FentaVia.MFPort
 {
     public delegate void MeterDelegate(object sender, MeterEventArgs e);

@@ -3,20 +3,12 @@ using System.Net.Sockets;
 using System.IO;
 using System.IO.Ports;
 using System.Timers;
-using Meter_Params;
-using FentaVia.MFPort.UIData;
+using MeterParameters;
+
+using MeterEventArgs = FentaVia.MFPort.MFPort.MeterEventArgs;
 
 namespace FentaVia.MFPort
 {
-    using AlarmManager = FentaVia.MFPort.Bus.MeterParts.AlarmManager;
-    using AlarmHandler = FentaVia.MFPort.Bus.MeterParts.AlarmHandler;
-    using SetPointHandler = FentaVia.MFPort.Bus.MeterParts.SetPointHandler;
-    using SetPointManager = FentaVia.MFPort.Bus.MeterParts.SetPointManager;
-    using Bus.CommSystem;
-    using FentaVia.MFPort.Bus.MeterParts;
-    using FentaVia.MFPort.Bus;
-    using FentaVia.MFPort.Bus.FW;
-
     public partial class Meter : IDisposable
     {
         #region Events Interaction
