@@ -9,6 +9,7 @@ namespace FentaVia.MFPort
     public class MFPort : IDisposable
     {
         private const int RX_BUFFER_SIZE = 128;
+        private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
         private SerialPort mPort;
         
         private byte[] rxBuf;
@@ -172,7 +173,8 @@ namespace FentaVia.MFPort
                 mPort.Parity = portParams.Parity;
                 mPort.DataBits = portParams.DataBits;
                 mPort.StopBits = portParams.StopBits;                
-                mPort.ReceivedBytesThreshold = 1;
+                if (!IsMono)    // Mono has no setter for it (1 is its default)
+                    mPort.ReceivedBytesThreshold = 1;
                 mPort.Open();
             }
             catch (Exception e)
@@ -229,6 +231,8 @@ namespace FentaVia.MFPort
             MFPort mPort = (MFPort)MFPort;
             while (mPort.mPort.IsOpen)
             {
+                while (IsMono && mPort.mPort.IsOpen && mPort.mPort.BytesToRead > 0)    // Mono never raises DataReceived
+                    mPort.mPort_DataReceived(mPort.mPort, null);
                 while (mPort.mReceiveQueue.Count > 0)
                 {
                     mPort.queuedMessage= mPort.mReceiveQueue.Dequeue();
