@@ -1,0 +1,156 @@
+using System;
+using System.Drawing;
+using System.IO.Ports;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace C50User485.Tests
+{
+    // The jobs of the main window, run against the stand-in meter (node 1 Controller, node 2 Meter).
+    public class WindowTests : IDisposable
+    {
+        public void Dispose()
+        {
+            Ui.CloseAll();
+        }
+
+        [Fact]
+        public void Program_starts_the_main_window_and_closing_it_ends_the_program()
+        {
+            ManualCalibrationForm main = null;
+            Thread program = new Thread(() => typeof(ManualCalibrationForm).Assembly.EntryPoint.Invoke(null, null));
+            program.SetApartmentState(ApartmentState.STA);
+            program.Start();
+            Ui.WaitFor(() => (main = Ui.Window<ManualCalibrationForm>()) != null && main.Visible);
+
+            Assert.Equal("User Software 50 Series", main.Text.Trim());
+            Ui.WaitFor(() => Ui.Find<Button>(main, "commLight").BackColor == Color.Red);   // FlowTimer runs
+
+            main.Invoke((Action)(() => Ui.OpenPort(main, Ui.MeterPort)));
+            Ui.WaitFor(() => Ui.Talking(main));
+            FentaVia.MFPort.Meter meter = Ui.MeterOf(main);
+            Thread flowTimer = (Thread)typeof(ManualCalibrationForm).GetField("FlowThread", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
+
+            main.Invoke((Action)main.Close);
+            Assert.True(program.Join(10000), "Program.Main did not return");
+            Assert.False(meter.IsOpen);
+            Assert.True(flowTimer.Join(5000), "FlowTimer still runs");
+        }
+
+        [Fact]
+        public void ComPort_opens_the_typed_port_and_the_poll_shows_flow_and_setpoint()
+        {
+            ManualCalibrationForm main = new ManualCalibrationForm();
+            main.Show();
+            Ui.Menu(main, "portToolStripMenuItem");
+            portWindow ports = Ui.Window<portWindow>();
+            ComboBox names = Ui.Find<ComboBox>(ports, "portComboBox");
+            Assert.Equal(SerialPort.GetPortNames(), names.Items.Cast<string>());
+
+            names.Text = Ui.MeterPort;
+            Ui.Find<Button>(ports, "openButton").PerformClick();
+            Ui.WaitFor(() => Ui.Talking(main) && Math.Abs(Ui.Flow(main) - 25.05) < 0.05);
+            Assert.Equal("25.00", Ui.Text(main, "setpointDisplay"));
+            Assert.Equal("Comm Port: " + Ui.MeterPort + ": ", Ui.Text(main, "comPortCountLabel"));
+            Assert.Null(Ui.Window<portWindow>());
+        }
+
+        [Fact]
+        public void ComPort_shows_the_open_error_of_a_port_that_does_not_exist()
+        {
+            ManualCalibrationForm main = new ManualCalibrationForm();
+            main.Show();
+            string shown = null;
+            System.Windows.Forms.Timer box = new System.Windows.Forms.Timer { Interval = 200 };
+            box.Tick += (s, e) =>
+            {
+                Form message = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "ComPort" && !(f is portWindow));
+                if (message != null)
+                {
+                    shown = message.Text;
+                    message.Close();
+                }
+            };
+            box.Start();
+            Ui.OpenPort(main, "/dev/no-such-port");
+            box.Stop();
+
+            Assert.Equal("ComPort", shown);
+            Assert.NotNull(Ui.Window<portWindow>());
+            Assert.False(Ui.MeterOf(main).IsOpen);
+        }
+
+        [Fact]
+        public void Comm_light_turns_crimson_when_the_node_does_not_answer()
+        {
+            ManualCalibrationForm main = Ui.MainWindowOnMeter();
+            main.Parameters.PortHost.Address = "9";
+            Ui.WaitFor(() => Ui.Find<Button>(main, "commLight").BackColor == Color.Crimson);
+            main.Parameters.PortHost.Address = "1";
+            Ui.WaitFor(() => Ui.Talking(main));
+        }
+
+        [Fact]
+        public void Get_Parameters_shows_the_meters_units_gas_full_scale_and_setpoints()
+        {
+            ManualCalibrationForm main = Ui.MainWindowOnMeter();
+            Ui.Menu(main, "getParametersToolStripMenuItem");
+            Ui.WaitFor(() => Ui.Text(main, "fullScaleUnitsDisplay") == "SCCM" && Ui.Text(main, "dacDisplay") == "valve dac: 1024");
+            Assert.Equal("SCCM", Ui.Text(main, "flowUnitsDisplay"));
+            Assert.Equal("SCCM", Ui.Text(main, "setpointUnitsDisplay"));
+            Assert.Equal("N2", Ui.Text(main, "gasDisplay"));
+            Assert.Equal("100.0", Ui.Text(main, "fullScaleDisplay"));
+            Assert.Equal("Digital", Ui.Text(main, "setpointSourceDisplay"));
+            Assert.Equal("25.00", Ui.Text(main, "setpointDisplay"));
+            Assert.True(Ui.Find<Panel>(main, "setpointPanel").Enabled);
+
+            main.Parameters.PortHost.Address = "2";    // the Meter, no valve
+            Ui.Menu(main, "getParametersToolStripMenuItem");
+            Ui.WaitFor(() => !Ui.Find<Panel>(main, "setpointPanel").Enabled);
+            Ui.WaitFor(() => Ui.Text(main, "flowUnitsDisplay") == "SLPM" && Ui.Text(main, "gasDisplay") == "Air");
+        }
+
+        [Fact]
+        public void Setp_reply_shows_the_active_setpoint()
+        {
+            ManualCalibrationForm main = Ui.MainWindowOnMeter();
+            FentaVia.MFPort.Meter meter = Ui.MeterOf(main);
+            main.Parameters.PortHost.Poll = false;
+            try
+            {
+                meter.WriteMeter("Setf", "30");
+                Ui.WaitFor(() => Ui.Text(main, "setpointDisplay") == "30.00");
+                meter.ReadMeter("Setp", "");
+                Ui.WaitFor(() => Ui.Text(main, "setpointDisplay") == "25.00");
+            }
+            finally
+            {
+                meter.WriteMeter("Setf", "25");
+                main.Parameters.PortHost.Poll = true;
+            }
+        }
+
+        [Fact]
+        public void Info_shows_versions_serial_number_date_and_type_and_Sync_reads_them_again()
+        {
+            ManualCalibrationForm main = Ui.MainWindowOnMeter();
+            Ui.Menu(main, "infoMenuItem");
+            Factory.Factory info = Ui.Window<Factory.Factory>();
+            Func<bool> read = () => Ui.Text(info, "firmwareVersionLabel") == "Firmware Version: 5.14"
+                && Ui.Text(info, "serialNumberBox") == "C50-10421"
+                && Ui.Text(info, "dateLabel") == "Date: 2026-03-14"
+                && Ui.Find<RadioButton>(info, "controllerRadioButton").Checked;
+            Ui.WaitFor(read);
+            string[] version = main.ProductVersion.Split('.');
+            Assert.Equal("Host Ver " + version[0] + "." + version[1], Ui.Text(info, "hostVerLabel"));
+
+            Ui.Find<Button>(info, "syncButton").PerformClick();
+            Assert.Equal("", Ui.Text(info, "firmwareVersionLabel"));
+            Assert.False(Ui.Find<RadioButton>(info, "controllerRadioButton").Checked);
+            Ui.WaitFor(read);
+        }
+    }
+}
