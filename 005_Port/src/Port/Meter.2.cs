@@ -6,6 +6,13 @@ namespace FentaVia.MFPort
 {
     public partial class Meter : IDisposable
     {
+        public event MeterDelegate SetpointActiveEvent;
+        protected virtual void OnSetpointActiveEvent(MeterEventArgs e)
+        {
+            if(SetpointActiveEvent != null)
+                SetpointActiveEvent(this, e);
+        }
+
         public event MeterDelegate SetpointFlashEvent;
         protected virtual void OnSetpointFlashEvent(MeterEventArgs e)
         {

@@ -182,6 +182,9 @@ namespace FentaVia.MFPort
 			case "Sinv":
 				OnSetpointEvent(meArgs);
 				break;
+			case "Setp":
+				OnSetpointActiveEvent(meArgs);
+				break;
 			case "Setf":
 				OnSetpointFlashEvent(meArgs);
 				break;

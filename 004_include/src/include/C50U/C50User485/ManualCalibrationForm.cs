@@ -57,6 +57,7 @@ namespace C50User485
             meter.TotalDiffMaEvent += new MeterDelegate(meter_TotalDiffMaEvent);
 
             meter.SetpointEvent += new MeterDelegate(meter_SetpointEvent);
+            meter.SetpointActiveEvent += new MeterDelegate(meter_SetpointActiveEvent);
             meter.SetpointFlashEvent += new MeterDelegate(meter_SetpointFlashEvent);
             meter.SetpointRamEvent += new MeterDelegate(meter_SetpointRamEvent);
             meter.SetpointAnalogEvent += new MeterDelegate(meter_SetpointAnalogEvent);
