@@ -58,6 +58,7 @@ namespace C50User485.Tests
             finally
             {
                 Ui.Enter(adjust, "setpointRAMBox", "25");
+                Ui.WaitFor(() => box.Text == "25.00");
             }
         }
 
@@ -72,6 +73,7 @@ namespace C50User485.Tests
             finally
             {
                 Ui.Enter(adjust, "setpointROMBox", "25");
+                Ui.WaitFor(() => Ui.Text(adjust, "setpointROMBox") == "25.00");
             }
         }
 
@@ -87,6 +89,7 @@ namespace C50User485.Tests
             finally
             {
                 Ui.Enter(adjust, "spanBox", "1");
+                Ui.WaitFor(() => Ui.Text(adjust, "spanBox") == "1.000");
             }
         }
 
@@ -129,6 +132,7 @@ namespace C50User485.Tests
                 source.SelectedIndex = 1;
                 Ui.WaitFor(() => !Enabled("setpointRAMBox") && !Enabled("setpointROMBox"));
                 Ui.WaitFor(() => Ui.Text(main, "setpointSourceDisplay") == "Analog");
+                Ui.Pump(500);   // the reply sets the combo too
             }
             finally
             {

@@ -37,6 +37,13 @@ namespace C50User485.Tests
             }
         }
 
+        // Pumps the window messages for a while, so that replies on their way are shown.
+        public static void Pump(int milliseconds)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            WaitFor(() => watch.ElapsedMilliseconds >= milliseconds);
+        }
+
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();

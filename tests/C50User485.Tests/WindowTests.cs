@@ -119,6 +119,7 @@ namespace C50User485.Tests
             ManualCalibrationForm main = Ui.MainWindowOnMeter();
             FentaVia.MFPort.Meter meter = Ui.MeterOf(main);
             main.Parameters.PortHost.Poll = false;
+            Ui.Pump(500);   // the last poll's reply
             try
             {
                 meter.WriteMeter("Setf", "30");
