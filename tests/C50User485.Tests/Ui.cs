@@ -51,7 +51,7 @@ namespace C50User485.Tests
 
         public static string Text(Control parent, string name)
         {
-            return parent.Controls.Find(name, true).Single().Text;
+            return Find<Control>(parent, name).Text;
         }
 
         public static T Window<T>() where T : Form
