@@ -135,6 +135,19 @@ namespace C50User485.Tests
         }
 
         [Fact]
+        public void Analog_input_zero_replies_are_kept_apart()
+        {
+            using (ManualCalibrationForm main = new ManualCalibrationForm())
+            {
+                MethodInfo received = typeof(FentaVia.MFPort.Meter).GetMethod("mf_MessageReceivedEvent", BindingFlags.Instance | BindingFlags.NonPublic);
+                received.Invoke(Ui.MeterOf(main), new object[] { null, new FentaVia.MFPort.MFPort.MeterEventArgs("01", "Zi4_", "410", "00") });
+                received.Invoke(Ui.MeterOf(main), new object[] { null, new FentaVia.MFPort.MFPort.MeterEventArgs("01", "Zi20", "2050", "00") });
+                Assert.Equal("410", main.Parameters.Analog.InFourZero);
+                Assert.Equal("2050", main.Parameters.Analog.InTwentyZero);
+            }
+        }
+
+        [Fact]
         public void Info_shows_versions_serial_number_date_and_type_and_Sync_reads_them_again()
         {
             ManualCalibrationForm main = Ui.MainWindowOnMeter();

@@ -89,6 +89,7 @@ namespace MeterParameters
             public string InFourZero { get; set; } = "";
             public string InFiveZero { get; set; } = "";
             public string InTenZero { get; set; } = "";
+            public string InTwentyZero { get; set; } = "";
             public string InFiveSpan { get; set; } = "";
             public string InTenSpan { get; set; } = "";
             public string InTwentySpan { get; set; } = "";

@@ -353,7 +353,7 @@ namespace C50User485
 
         void meter_In20ZeroEvent(object sender, FentaVia.MFPort.MFPort.MeterEventArgs e)
         {
-            Parameters.Analog.InFourZero = e.Data;
+            Parameters.Analog.InTwentyZero = e.Data;
         }
 
         void meter_In4ZeroEvent(object sender, FentaVia.MFPort.MFPort.MeterEventArgs e)
