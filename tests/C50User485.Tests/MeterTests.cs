@@ -68,5 +68,49 @@ namespace C50User485.Tests
                     Assert.StartsWith(pair.Key + ":", Reply(meter, pair.Value, () => meter.ReadMeter(pair.Key, "")));
             }
         }
+
+        static Thread QueueThread(Meter meter, string name)
+        {
+            object port = typeof(Meter).GetField("mf", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(meter);
+            return (Thread)typeof(MFPort).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(port);
+        }
+
+        // Threads of the send queue: a command queued after a clear is sent, a wait ends when the
+        // port closes, a reopen leaves one pair of queue threads.
+        [Fact]
+        public void Send_queue_survives_clear_close_and_reopen()
+        {
+            using (Meter meter = Open(true))
+            {
+                meter.PortParams.SleepTime = 1000;
+                ManualResetEvent typed = new ManualResetEvent(false);
+                meter.TypeEvent += (sender, e) => typed.Set();
+                new Thread(() => meter.ReadMeter("Type", "")) { IsBackground = true }.Start();
+                Assert.True(typed.WaitOne(5000));   // sent; the send thread sleeps before it dequeues
+                meter.SendQueueClear();
+                Assert.Equal("Vern:5.14", Reply(meter, "VersionNumberEvent", () => meter.ReadMeter("Vern", "")));
+
+                Thread oldSend = QueueThread(meter, "SendQueueThread"), oldReceive = QueueThread(meter, "ReceiveQueueThread");
+                meter.Open(meter.PortParams);
+                Assert.True(oldSend.Join(3000) && oldReceive.Join(3000), "the first queue threads still run");
+
+                Thread reader = new Thread(() => meter.ReadMeter("Type", "")) { IsBackground = true };
+                reader.Start();
+                Thread.Sleep(300);
+                meter.Close();
+                Assert.True(reader.Join(5000), "ReadMeter waits on a closed port");
+            }
+        }
+
+        [Fact]
+        public void Disposing_an_open_port_closes_it()
+        {
+            var p = new MeterParameters.MeterParameters().PortHost;
+            p.Name = Ui.MeterPort;
+            MFPort port = new MFPort(p);
+            port.Open(p);
+            port.Dispose();
+            Assert.False(port.IsOpen);
+        }
     }
 }

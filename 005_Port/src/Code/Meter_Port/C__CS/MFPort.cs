@@ -25,7 +25,7 @@ namespace FentaVia.MFPort
         private string mData;
         private string mLRC;
         public int SendQueueCount { get { return mSendQueue.Count; } }
-        public void SendQueueClear() { mSendQueue.Clear(); }
+        public void SendQueueClear() { lock (mSendQueue) mSendQueue.Clear(); }
 
         protected MeterEventArgs mMeterEventArgs; 
         private MeterParameters.MeterParameters.PortParameters portParams;
@@ -102,7 +102,8 @@ namespace FentaVia.MFPort
                 byte[] message = new byte[rxBufP];
                 Array.Copy(rxBuf, message, rxBufP);
                 rxBufP = 0;
-                mReceiveQueue.Enqueue(message);
+                lock (mReceiveQueue)
+                    mReceiveQueue.Enqueue(message);
                 messageEvent.Set();
             }
         }
@@ -116,6 +117,7 @@ namespace FentaVia.MFPort
             {
                 ReceiveQueueThread.Abort();
             }
+            mPort.Dispose();
         }
 
         // Itema that are useful for GUI Programming
@@ -165,7 +167,7 @@ namespace FentaVia.MFPort
             {
                 if (mPort.IsOpen)
                 {
-                    mPort.Close();
+                    Close();    // stops the queue threads of the last open too
                 }
                 
                 mPort.PortName = portParams.Name;                
@@ -199,7 +201,9 @@ namespace FentaVia.MFPort
             {
                 if (((MFPort)MFPort).mSendQueue.Count > 0)
                 {
-                    byte [] message = ((MFPort)MFPort).mSendQueue.Peek();
+                    byte [] message;
+                    lock (((MFPort)MFPort).mSendQueue)
+                        message = ((MFPort)MFPort).mSendQueue.Peek();
                     try
                     {
                         ((MFPort)MFPort).mPort.Write(message, 0, message.Length);
@@ -213,10 +217,12 @@ namespace FentaVia.MFPort
                     //Sleep for poll delay time
                     Thread.Sleep(sleep);
                     
-                    //Try to remove the item if it's in there for some reason
+                    //Try to remove the item if it's still in there: a clear may have emptied the queue, or queued others
                     try
                     {
-                        ((MFPort)MFPort).mSendQueue.Dequeue();
+                        lock (((MFPort)MFPort).mSendQueue)
+                            if (((MFPort)MFPort).mSendQueue.Peek() == message)
+                                ((MFPort)MFPort).mSendQueue.Dequeue();
                     }
                     catch 
                     { 
@@ -235,7 +241,8 @@ namespace FentaVia.MFPort
                     mPort.mPort_DataReceived(mPort.mPort, null);
                 while (mPort.mReceiveQueue.Count > 0)
                 {
-                    mPort.queuedMessage= mPort.mReceiveQueue.Dequeue();
+                    lock (mPort.mReceiveQueue)
+                        mPort.queuedMessage= mPort.mReceiveQueue.Dequeue();
                     mPort.mMeterEventArgs = mPort.ParseMessage(mPort.queuedMessage);
                     mPort.mHeader = mPort.mMeterEventArgs.Header;
                     mPort.mData = mPort.mMeterEventArgs.Data;
@@ -430,19 +437,19 @@ namespace FentaVia.MFPort
         {
             if (portParams.Ascii)
             {
-                mSendQueue.Enqueue(PackAsciiCommand(header, value));
+                lock (mSendQueue) mSendQueue.Enqueue(PackAsciiCommand(header, value));
             }
             if (portParams.Ascii485)
             {
-                mSendQueue.Enqueue (PackAscii485Command(header, value));
+                lock (mSendQueue) mSendQueue.Enqueue(PackAscii485Command(header, value));
             }
             if (portParams.RTU)
             {
-                mSendQueue.Enqueue(PackRTUModbusCommand(header, value));
+                lock (mSendQueue) mSendQueue.Enqueue(PackRTUModbusCommand(header, value));
             }
             if (portParams.AsciiModbus)
             {
-                mSendQueue.Enqueue(PackAsciiCommand(header, value));
+                lock (mSendQueue) mSendQueue.Enqueue(PackAsciiCommand(header, value));
             }
         }
 
@@ -539,13 +546,13 @@ namespace FentaVia.MFPort
             if (mPort.IsOpen)
             {
                 portParams.Poll = false;
-                while (SendQueueCount != 0)
+                while (SendQueueCount != 0 && mPort.IsOpen)
                 {
                     Thread.Sleep(50);
                 }
                 Thread.Sleep(portParams.SleepTime);
                 QueueMeterCommand(cmnd, mValue);
-                while (SendQueueCount != 0)
+                while (SendQueueCount != 0 && mPort.IsOpen)
                 {
                     Thread.Sleep(50);
                 }
@@ -565,13 +572,13 @@ namespace FentaVia.MFPort
             {
                 Boolean oldPortStatus = portParams.Poll;
                 portParams.Poll = false;
-                while (SendQueueCount != 0)
+                while (SendQueueCount != 0 && mPort.IsOpen)
                 {
                     Thread.Sleep(50);
                 }
                 Thread.Sleep(portParams.SleepTime);
                 QueueMeterCommand("!" + cmnd, mValue);
-                while (SendQueueCount != 0)
+                while (SendQueueCount != 0 && mPort.IsOpen)
                 {
                     Thread.Sleep(50);
                 }
@@ -586,7 +593,7 @@ namespace FentaVia.MFPort
             {
                 QueueMeterCommand("?" + cmnd, mValue);
             }
-            while (SendQueueCount != 0)
+            while (SendQueueCount != 0 && mPort.IsOpen)
             {
                 Thread.Sleep(50);
             }
@@ -606,7 +613,7 @@ namespace FentaVia.MFPort
             {
                 QueueMeterCommand("%" + cmnd, mValue);
             }
-            while (SendQueueCount != 0)
+            while (SendQueueCount != 0 && mPort.IsOpen)
             {
                 Thread.Sleep(50);
             }
@@ -624,13 +631,13 @@ namespace FentaVia.MFPort
             if (mPort.IsOpen)
             {
                 portParams.Poll = false;
-                while (SendQueueCount != 0)
+                while (SendQueueCount != 0 && mPort.IsOpen)
                 {
                     Thread.Sleep(50);
                 }
                 Thread.Sleep(portParams.SleepTime);
                 QueueMeterCommand("~" + cmnd, mValue);
-                while (SendQueueCount != 0)
+                while (SendQueueCount != 0 && mPort.IsOpen)
                 {
                     Thread.Sleep(50);
                 }
