@@ -83,6 +83,26 @@ namespace C50User485.Tests
             Assert.False(Ui.MeterOf(main).IsOpen);
         }
 
+        // A reopen that fails stops the send thread with a command still queued: Adjustments must not wait on it.
+        [Fact]
+        public void Adjustments_opens_after_a_failed_reopen_left_a_command_queued()
+        {
+            ManualCalibrationForm main = Ui.MainWindowOnMeter();
+            FentaVia.MFPort.Meter meter = Ui.MeterOf(main);
+            main.Parameters.PortHost.SleepTime = 1000;   // a sent command stays queued this long
+            ManualResetEvent typed = new ManualResetEvent(false);
+            meter.TypeEvent += (sender, e) => typed.Set();
+            new Thread(() => meter.ReadMeter("Type", "")) { IsBackground = true }.Start();
+            Ui.WaitFor(() => typed.WaitOne(0));
+            main.Parameters.PortHost.Name = "/dev/no-such-port";
+            Assert.Throws<System.IO.IOException>(() => meter.Open(main.Parameters.PortHost));
+            Assert.NotEqual(0, meter.SendQueueCount);
+
+            Thread adjust = new Thread(() => new MeterSettings(meter, main.Parameters, 0, 0)) { IsBackground = true };
+            adjust.Start();
+            Assert.True(adjust.Join(5000), "Adjustments waits on a queue that nothing sends");
+        }
+
         [Fact]
         public void Comm_light_turns_crimson_when_the_node_does_not_answer()
         {

@@ -76,7 +76,7 @@ namespace C50User485
         }
 
       mp.PortHost.Poll = false;
-      while (meter.SendQueueCount != 0)
+      while (meter.SendQueueCount != 0 && meter.IsOpen)
           Thread.Sleep(100);
       Thread.Sleep(mp.PortHost.SleepTime);
       
@@ -85,7 +85,7 @@ namespace C50User485
       ParamsThread = new Thread(new ThreadStart(GetParameters));
       ParamsThread.Start();
 
-      while (meter.SendQueueCount != 0)
+      while (meter.SendQueueCount != 0 && meter.IsOpen)
           Thread.Sleep(100);
       Thread.Sleep(mp.PortHost.SleepTime);
 
@@ -352,7 +352,7 @@ namespace C50User485
 
         ////turn off polling.
         mp.PortHost.Poll = false;
-        while (meter.SendQueueCount != 0)
+        while (meter.SendQueueCount != 0 && meter.IsOpen)
             Thread.Sleep(100);
         Thread.Sleep(mp.PortHost.SleepTime);
 
@@ -366,7 +366,7 @@ namespace C50User485
         meter.ReadMeter("Setf", "");
         meter.ReadMeter("Setp", "");
 
-        while (meter.SendQueueCount != 0)
+        while (meter.SendQueueCount != 0 && meter.IsOpen)
             Thread.Sleep(100);
         Thread.Sleep(mp.PortHost.SleepTime);
         ////turn on polling
