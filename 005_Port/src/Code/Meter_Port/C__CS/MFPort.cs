@@ -199,11 +199,12 @@ namespace FentaVia.MFPort
             int sleep;
             while (((MFPort)MFPort).mPort.IsOpen)
             {
-                if (((MFPort)MFPort).mSendQueue.Count > 0)
-                {
-                    byte [] message;
-                    lock (((MFPort)MFPort).mSendQueue)
+                byte [] message = null;
+                lock (((MFPort)MFPort).mSendQueue)    // a clear between the count and the peek would leave nothing to peek
+                    if (((MFPort)MFPort).mSendQueue.Count > 0)
                         message = ((MFPort)MFPort).mSendQueue.Peek();
+                if (message != null)
+                {
                     try
                     {
                         ((MFPort)MFPort).mPort.Write(message, 0, message.Length);
