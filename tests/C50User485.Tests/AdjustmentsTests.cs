@@ -140,5 +140,17 @@ namespace C50User485.Tests
             }
             Ui.WaitFor(() => Enabled("setpointRAMBox") && Ui.Text(main, "setpointSourceDisplay") == "Digital");
         }
+
+        // The closed Adjustments and Info windows still listen to the meter: its replies must not end the program.
+        [Fact]
+        public void Replies_after_Adjustments_and_Info_are_closed_leave_the_program_running()
+        {
+            Ui.Menu(main, "infoMenuItem");
+            Ui.Window<Factory.Factory>().Close();
+            adjust.Close();
+            Ui.Menu(main, "getParametersToolStripMenuItem");
+            Ui.Pump(3000);
+            Assert.True(Ui.Talking(main));
+        }
     }
 }

@@ -31,9 +31,11 @@ namespace CallBackLib
 
         #endregion
 
+        // Mono says InvokeRequired also for a control whose window is closed (a closed window's handlers
+        // still get the meter's replies): without a handle the value is set directly, as .NET does.
         public void SetLabelText(Label label, string text)
         {
-            if (label.InvokeRequired)
+            if (label.InvokeRequired && label.IsHandleCreated)
             {
                 SetLabelTextCallBack deleg = SetLabelText;
                 label.Invoke(deleg, label, text);
@@ -44,7 +46,7 @@ namespace CallBackLib
 
         public void SetBoxText(TextBox tb, string text)
         {
-            if (tb.InvokeRequired)
+            if (tb.InvokeRequired && tb.IsHandleCreated)
             {
                 SetBoxTextCallBack deleg = SetBoxText;
                 tb.Invoke(deleg, tb, text);
@@ -58,7 +60,7 @@ namespace CallBackLib
 
         public void SetTextBoxEnable(TextBox tb, bool flag)
         {
-            if (tb.InvokeRequired)
+            if (tb.InvokeRequired && tb.IsHandleCreated)
             {
                 SetTextBoxEnableCallback deleg = SetTextBoxEnable;
                 tb.Invoke(deleg, tb, flag);
@@ -69,7 +71,7 @@ namespace CallBackLib
 
         public void SetButtonEnable(Button tb, bool flag)
         {
-            if (tb.InvokeRequired)
+            if (tb.InvokeRequired && tb.IsHandleCreated)
             {
                 SetButtonEnableCallback deleg = SetButtonEnable;
                 tb.Invoke(deleg, tb, flag);
@@ -80,7 +82,7 @@ namespace CallBackLib
 
         public void SetComboBoxText(ComboBox cb, string str)
         {
-            if (cb.InvokeRequired)
+            if (cb.InvokeRequired && cb.IsHandleCreated)
             {
                 SetComboBoxCallback deleg = SetComboBoxText;
                 cb.Invoke(deleg, cb, str);
@@ -94,7 +96,7 @@ namespace CallBackLib
 
         public void SetComboBoxEnable(ComboBox cb, bool flag)
         {
-            if (cb.InvokeRequired)
+            if (cb.InvokeRequired && cb.IsHandleCreated)
             {
                 SetComboBoxEnableCallback deleg = SetComboBoxEnable;
                 cb.Invoke(deleg, cb, flag);
@@ -105,7 +107,7 @@ namespace CallBackLib
 
         public void SetComboBoxItem(ComboBox cb, int index, string text)
         {
-            if (cb.InvokeRequired)
+            if (cb.InvokeRequired && cb.IsHandleCreated)
             {
                 SetComboBoxItemCallBack deleg = SetComboBoxItem;
                 cb.Invoke(deleg, cb, index, text);
@@ -119,7 +121,7 @@ namespace CallBackLib
 
         public void SetRadioButtonCheck(RadioButton rb, bool flag)
         {
-            if (rb.InvokeRequired)
+            if (rb.InvokeRequired && rb.IsHandleCreated)
             {
                 SetRadioButtonCheckCallback deleg = SetRadioButtonCheck;
                 rb.Invoke(deleg, rb, flag);
@@ -130,7 +132,7 @@ namespace CallBackLib
 
         public void SetPanelEnable(Panel panel, bool flag)
         {
-            if (panel.InvokeRequired)
+            if (panel.InvokeRequired && panel.IsHandleCreated)
             {
                 SetPanelCallback deleg = SetPanelEnable;
                 panel.Invoke(deleg, panel, flag);
