@@ -8,421 +8,426 @@ namespace FentaVia.MFPort
 {
     public partial class Meter : IDisposable
     {
-        private MeterDelegate bz, ca, cb, cc, cd, ce, cf, cg, ch, ci, cj, ck, cl, cm, cn, co, cp, cq, cr, cs, ct, cu, cv, cw, cx, cy, cz, da, db, dc, dd, de;
+        private MeterDelegate boxCarEvent, minPWM_Event, maxPWM_Event, anaOutZeroEvent, anaOutSpanEvent,
+            anaInZeroEvent, anaInSpanEvent, out5ZeroEvent, out1ZeroEvent, out10ZeroEvent, out20ZeroEvent,
+            out4ZeroEvent, out5SpanEvent, out10SpanEvent, out20SpanEvent, in5ZeroEvent, in1ZeroEvent, in10ZeroEvent,
+            in20ZeroEvent, in4ZeroEvent, in5SpanEvent, in10SpanEvent, in20SpanEvent, measured5ZeroEvent,
+            measured1ZeroEvent, measured10ZeroEvent, measured20ZeroEvent, measured4ZeroEvent, measured5SpanEvent,
+            measured10SpanEvent, measured20SpanEvent, writeSerialEvent;
 
         #region Events
         public event MeterDelegate BoxCarEvent
         {
-            add { bz += value; }
-            remove { bz -= value; }
+            add { boxCarEvent += value; }
+            remove { boxCarEvent -= value; }
         }
         protected virtual void OnBoxCarEvent(MeterEventArgs e)
         {
-            if (bz != null)
+            if (boxCarEvent != null)
             {
-                bz.Invoke(this, e);
+                boxCarEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate MinPWM_Event
         {
-            add { ca += value; }
-            remove { ca -= value; }
+            add { minPWM_Event += value; }
+            remove { minPWM_Event -= value; }
         }
         protected virtual void OnMinPWM_Event(MeterEventArgs e)
         {
-            if (ca != null)
+            if (minPWM_Event != null)
             {
-                ca.Invoke(this, e);
+                minPWM_Event.Invoke(this, e);
             }
         }
 
         public event MeterDelegate MaxPWM_Event
         {
-            add { cb += value; }
-            remove { cb -= value; }
+            add { maxPWM_Event += value; }
+            remove { maxPWM_Event -= value; }
         }
         protected virtual void OnMaxPWM_Event(MeterEventArgs e)
         {
-            if (cb != null)
+            if (maxPWM_Event != null)
             {
-                cb.Invoke(this, e);
+                maxPWM_Event.Invoke(this, e);
             }
         }
 
         public event MeterDelegate AnaOutZeroEvent
         {
-            add { cc += value; }
-            remove { cc -= value; }
+            add { anaOutZeroEvent += value; }
+            remove { anaOutZeroEvent -= value; }
         }
         protected virtual void OnAnaOutZeroEvent(MeterEventArgs e)
         {
-            if (cc != null)
+            if (anaOutZeroEvent != null)
             {
-                cc.Invoke(this, e);
+                anaOutZeroEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate AnaOutSpanEvent
         {
-            add { cd += value; }
-            remove { cd -= value; }
+            add { anaOutSpanEvent += value; }
+            remove { anaOutSpanEvent -= value; }
         }
         protected virtual void OnAnaOutSpanEvent(MeterEventArgs e)
         {
-            if (cd != null)
+            if (anaOutSpanEvent != null)
             {
-                cd.Invoke(this, e);
+                anaOutSpanEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate AnaInZeroEvent
         {
-            add { ce += value; }
-            remove { ce -= value; }
+            add { anaInZeroEvent += value; }
+            remove { anaInZeroEvent -= value; }
         }
         protected virtual void OnAnaInZeroEvent(MeterEventArgs e)
         {
-            if (ce != null)
+            if (anaInZeroEvent != null)
             {
-                ce.Invoke(this, e);
+                anaInZeroEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate AnaInSpanEvent
         {
-            add { cf += value; }
-            remove { cf -= value; }
+            add { anaInSpanEvent += value; }
+            remove { anaInSpanEvent -= value; }
         }
         protected virtual void OnAnaInSpanEvent(MeterEventArgs e)
         {
-            if (cf != null)
+            if (anaInSpanEvent != null)
             {
-                cf.Invoke(this, e);
+                anaInSpanEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate Out5ZeroEvent
         {
-            add { cg += value; }
-            remove { cg -= value; }
+            add { out5ZeroEvent += value; }
+            remove { out5ZeroEvent -= value; }
         }
         protected virtual void OnOut5ZeroEvent(MeterEventArgs e)
         {
-            if (cg != null)
+            if (out5ZeroEvent != null)
             {
-                cg.Invoke(this, e);
+                out5ZeroEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate Out1ZeroEvent
         {
-            add { ch += value; }
-            remove { ch -= value; }
+            add { out1ZeroEvent += value; }
+            remove { out1ZeroEvent -= value; }
         }
         protected virtual void OnOut1ZeroEvent(MeterEventArgs e)
         {
-            if (ch != null)
+            if (out1ZeroEvent != null)
             {
-                ch.Invoke(this, e);
+                out1ZeroEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate Out10ZeroEvent
         {
-            add { ci += value; }
-            remove { ci -= value; }
+            add { out10ZeroEvent += value; }
+            remove { out10ZeroEvent -= value; }
         }
         protected virtual void OnOut10ZeroEvent(MeterEventArgs e)
         {
-            if (ci != null)
+            if (out10ZeroEvent != null)
             {
-                ci.Invoke(this, e);
+                out10ZeroEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate Out20ZeroEvent
         {
-            add { cj += value; }
-            remove { cj -= value; }
+            add { out20ZeroEvent += value; }
+            remove { out20ZeroEvent -= value; }
         }
         protected virtual void OnOut20ZeroEvent(MeterEventArgs e)
         {
-            if (cj != null)
+            if (out20ZeroEvent != null)
             {
-                cj.Invoke(this, e);
+                out20ZeroEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate Out4ZeroEvent
         {
-            add { ck += value; }
-            remove { ck -= value; }
+            add { out4ZeroEvent += value; }
+            remove { out4ZeroEvent -= value; }
         }
         protected virtual void OnOut4ZeroEvent(MeterEventArgs e)
         {
-            if (ck != null)
+            if (out4ZeroEvent != null)
             {
-                ck.Invoke(this, e);
+                out4ZeroEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate Out5SpanEvent
         {
-            add { cl += value; }
-            remove { cl -= value; }
+            add { out5SpanEvent += value; }
+            remove { out5SpanEvent -= value; }
         }
         protected virtual void OnOut5SpanEvent(MeterEventArgs e)
         {
-            if (cl != null)
+            if (out5SpanEvent != null)
             {
-                cl.Invoke(this, e);
+                out5SpanEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate Out10SpanEvent
         {
-            add { cm += value; }
-            remove { cm -= value; }
+            add { out10SpanEvent += value; }
+            remove { out10SpanEvent -= value; }
         }
         protected virtual void OnOut10SpanEvent(MeterEventArgs e)
         {
-            if (cm != null)
+            if (out10SpanEvent != null)
             {
-                cm.Invoke(this, e);
+                out10SpanEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate Out20SpanEvent
         {
-            add { cn += value; }
-            remove { cn -= value; }
+            add { out20SpanEvent += value; }
+            remove { out20SpanEvent -= value; }
         }
         protected virtual void OnOut20SpanEvent(MeterEventArgs e)
         {
-            if (cn != null)
+            if (out20SpanEvent != null)
             {
-                cn.Invoke(this, e);
+                out20SpanEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate In5ZeroEvent
         {
-            add { co += value; }
-            remove { co -= value; }
+            add { in5ZeroEvent += value; }
+            remove { in5ZeroEvent -= value; }
         }
         protected virtual void OnIn5ZeroEvent(MeterEventArgs e)
         {
-            if (co != null)
+            if (in5ZeroEvent != null)
             {
-                co.Invoke(this, e);
+                in5ZeroEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate In1ZeroEvent
         {
-            add { cp += value; }
-            remove { cp -= value; }
+            add { in1ZeroEvent += value; }
+            remove { in1ZeroEvent -= value; }
         }
         protected virtual void OnIn1ZeroEvent(MeterEventArgs e)
         {
-            if (cp != null)
+            if (in1ZeroEvent != null)
             {
-                cp.Invoke(this, e);
+                in1ZeroEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate In10ZeroEvent
         {
-            add { cq += value; }
-            remove { cq -= value; }
+            add { in10ZeroEvent += value; }
+            remove { in10ZeroEvent -= value; }
         }
         protected virtual void OnIn10ZeroEvent(MeterEventArgs e)
         {
-            if (cq != null)
+            if (in10ZeroEvent != null)
             {
-                cq.Invoke(this, e);
+                in10ZeroEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate In20ZeroEvent
         {
-            add { cr += value; }
-            remove { cr -= value; }
+            add { in20ZeroEvent += value; }
+            remove { in20ZeroEvent -= value; }
         }
         protected virtual void OnIn20ZeroEvent(MeterEventArgs e)
         {
-            if (cr != null)
+            if (in20ZeroEvent != null)
             {
-                cr.Invoke(this, e);
+                in20ZeroEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate In4ZeroEvent
         {
-            add { cs += value; }
-            remove { cs -= value; }
+            add { in4ZeroEvent += value; }
+            remove { in4ZeroEvent -= value; }
         }
         protected virtual void OnIn4ZeroEvent(MeterEventArgs e)
         {
-            if (cs != null)
+            if (in4ZeroEvent != null)
             {
-                cs.Invoke(this, e);
+                in4ZeroEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate In5SpanEvent
         {
-            add { ct += value; }
-            remove { ct -= value; }
+            add { in5SpanEvent += value; }
+            remove { in5SpanEvent -= value; }
         }
         protected virtual void OnIn5SpanEvent(MeterEventArgs e)
         {
-            if (ct != null)
+            if (in5SpanEvent != null)
             {
-                ct.Invoke(this, e);
+                in5SpanEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate In10SpanEvent
         {
-            add { cu += value; }
-            remove { cu -= value; }
+            add { in10SpanEvent += value; }
+            remove { in10SpanEvent -= value; }
         }
         protected virtual void OnIn10SpanEvent(MeterEventArgs e)
         {
-            if (cu != null)
+            if (in10SpanEvent != null)
             {
-                cu.Invoke(this, e);
+                in10SpanEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate In20SpanEvent
         {
-            add { cv += value; }
-            remove { cv -= value; }
+            add { in20SpanEvent += value; }
+            remove { in20SpanEvent -= value; }
         }
         protected virtual void OnIn20SpanEvent(MeterEventArgs e)
         {
-            if (cv != null)
+            if (in20SpanEvent != null)
             {
-                cv.Invoke(this, e);
+                in20SpanEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate Measured5ZeroEvent
         {
-            add { cw += value; }
-            remove { cw -= value; }
+            add { measured5ZeroEvent += value; }
+            remove { measured5ZeroEvent -= value; }
         }
         protected virtual void OnMeasured5ZeroEvent(MeterEventArgs e)
         {
-            if (cw != null)
+            if (measured5ZeroEvent != null)
             {
-                cw.Invoke(this, e);
+                measured5ZeroEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate Measured1ZeroEvent
         {
-            add { cx += value; }
-            remove { cx -= value; }
+            add { measured1ZeroEvent += value; }
+            remove { measured1ZeroEvent -= value; }
         }
         protected virtual void OnMeasured1ZeroEvent(MeterEventArgs e)
         {
-            if (cx != null)
+            if (measured1ZeroEvent != null)
             {
-                cx.Invoke(this, e);
+                measured1ZeroEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate Measured10ZeroEvent
         {
-            add { cy += value; }
-            remove { cy -= value; }
+            add { measured10ZeroEvent += value; }
+            remove { measured10ZeroEvent -= value; }
         }
         protected virtual void OnMeasured10ZeroEvent(MeterEventArgs e)
         {
-            if (cy != null)
+            if (measured10ZeroEvent != null)
             {
-                cy.Invoke(this, e);
+                measured10ZeroEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate Measured20ZeroEvent
         {
-            add { cz += value; }
-            remove { cz -= value; }
+            add { measured20ZeroEvent += value; }
+            remove { measured20ZeroEvent -= value; }
         }
         protected virtual void OnMeasured20ZeroEvent(MeterEventArgs e)
         {
-            if (cz != null)
+            if (measured20ZeroEvent != null)
             {
-                cz.Invoke(this, e);
+                measured20ZeroEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate Measured4ZeroEvent
         {
-            add { da += value; }
-            remove { da -= value; }
+            add { measured4ZeroEvent += value; }
+            remove { measured4ZeroEvent -= value; }
         }
         protected virtual void OnMeasured4ZeroEvent(MeterEventArgs e)
         {
-            if (da != null)
+            if (measured4ZeroEvent != null)
             {
-                da.Invoke(this, e);
+                measured4ZeroEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate Measured5SpanEvent
         {
-            add { db += value; }
-            remove { db -= value; }
+            add { measured5SpanEvent += value; }
+            remove { measured5SpanEvent -= value; }
         }
         protected virtual void OnMeasured5SpanEvent(MeterEventArgs e)
         {
-            if (db != null)
+            if (measured5SpanEvent != null)
             {
-                db.Invoke(this, e);
+                measured5SpanEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate Measured10SpanEvent
         {
-            add { dc += value; }
-            remove { dc -= value; }
+            add { measured10SpanEvent += value; }
+            remove { measured10SpanEvent -= value; }
         }
         protected virtual void OnMeasured10SpanEvent(MeterEventArgs e)
         {
-            if (dc != null)
+            if (measured10SpanEvent != null)
             {
-                dc.Invoke(this, e);
+                measured10SpanEvent.Invoke(this, e);
             }
         }
 
         public event MeterDelegate Measured20SpanEvent
         {
-            add { dd += value; }
-            remove { dd -= value; }
+            add { measured20SpanEvent += value; }
+            remove { measured20SpanEvent -= value; }
         }
         protected virtual void OnMeasured20SpanEvent(MeterEventArgs e)
         {
-            if (dd != null)
+            if (measured20SpanEvent != null)
             {
-                dd.Invoke(this, e);
+                measured20SpanEvent.Invoke(this, e);
             }
         }
         public event MeterDelegate WriteSerialEvent
         {
-            add { de += value; }
-            remove { de -= value; }
+            add { writeSerialEvent += value; }
+            remove { writeSerialEvent -= value; }
         }
         protected virtual void OnWriteSerialEvent(MeterEventArgs e)
         {
-            if (de != null)
+            if (writeSerialEvent != null)
             {
-                de.Invoke(this, e);
+                writeSerialEvent.Invoke(this, e);
             }
         }
 
