@@ -194,26 +194,27 @@ namespace FentaVia.MFPort
             ReceiveQueueThread.Start(this);
         }
 
-        private static void SendQueueTimer(object MFPort)
+        private static void SendQueueTimer(object mfPort)
         {
+            MFPort port = (MFPort)mfPort;
             int sleep;
-            while (((MFPort)MFPort).mPort.IsOpen)
+            while (port.mPort.IsOpen)
             {
                 byte [] message = null;
-                lock (((MFPort)MFPort).mSendQueue)    // a clear between the count and the peek would leave nothing to peek
-                    if (((MFPort)MFPort).mSendQueue.Count > 0)
-                        message = ((MFPort)MFPort).mSendQueue.Peek();
+                lock (port.mSendQueue)    // a clear between the count and the peek would leave nothing to peek
+                    if (port.mSendQueue.Count > 0)
+                        message = port.mSendQueue.Peek();
                 if (message != null)
                 {
                     try
                     {
-                        ((MFPort)MFPort).mPort.Write(message, 0, message.Length);
+                        port.mPort.Write(message, 0, message.Length);
                     }
                     catch
                     {
                     }
                     //Poll Delay Time
-                    sleep = ((MFPort)MFPort).portParams.SleepTime;
+                    sleep = port.portParams.SleepTime;
                     
                     //Sleep for poll delay time
                     Thread.Sleep(sleep);
@@ -221,9 +222,9 @@ namespace FentaVia.MFPort
                     //Try to remove the item if it's still in there: a clear may have emptied the queue, or queued others
                     try
                     {
-                        lock (((MFPort)MFPort).mSendQueue)
-                            if (((MFPort)MFPort).mSendQueue.Peek() == message)
-                                ((MFPort)MFPort).mSendQueue.Dequeue();
+                        lock (port.mSendQueue)
+                            if (port.mSendQueue.Peek() == message)
+                                port.mSendQueue.Dequeue();
                     }
                     catch 
                     { 
@@ -233,24 +234,24 @@ namespace FentaVia.MFPort
             }
         }
 
-        private static void ReceiveQueueTimer(object MFPort)
+        private static void ReceiveQueueTimer(object mfPort)
         {
-            MFPort mPort = (MFPort)MFPort;
-            while (mPort.mPort.IsOpen)
+            MFPort port = (MFPort)mfPort;
+            while (port.mPort.IsOpen)
             {
-                while (IsMono && mPort.mPort.IsOpen && mPort.mPort.BytesToRead > 0)    // Mono never raises DataReceived
-                    mPort.mPort_DataReceived(mPort.mPort, null);
-                while (mPort.mReceiveQueue.Count > 0)
+                while (IsMono && port.mPort.IsOpen && port.mPort.BytesToRead > 0)    // Mono never raises DataReceived
+                    port.mPort_DataReceived(port.mPort, null);
+                while (port.mReceiveQueue.Count > 0)
                 {
-                    lock (mPort.mReceiveQueue)
-                        mPort.queuedMessage= mPort.mReceiveQueue.Dequeue();
-                    mPort.mMeterEventArgs = mPort.ParseMessage(mPort.queuedMessage);
-                    mPort.mHeader = mPort.mMeterEventArgs.Header;
-                    mPort.mData = mPort.mMeterEventArgs.Data;
-                    mPort.mLRC = mPort.mMeterEventArgs.LRC;
+                    lock (port.mReceiveQueue)
+                        port.queuedMessage= port.mReceiveQueue.Dequeue();
+                    port.mMeterEventArgs = port.ParseMessage(port.queuedMessage);
+                    port.mHeader = port.mMeterEventArgs.Header;
+                    port.mData = port.mMeterEventArgs.Data;
+                    port.mLRC = port.mMeterEventArgs.LRC;
 
-                    mPort.queuedReceivedEvent.Set();
-                    mPort.OnMessageReceivedEvent(mPort.mMeterEventArgs);
+                    port.queuedReceivedEvent.Set();
+                    port.OnMessageReceivedEvent(port.mMeterEventArgs);
                 }
                 Thread.Sleep(50);
             }
@@ -367,7 +368,7 @@ namespace FentaVia.MFPort
             int j;
             for (int i = 0; i < cmnd.Length; i++)
             {
-                crc = crc ^= (ushort)(cmnd[i] << 8);
+                crc ^= (ushort)(cmnd[i] << 8);
                 for (j = 0; j < 8; j++)
                 {
                     if ((crc & 0x8000) == 0x8000)
