@@ -174,8 +174,7 @@ namespace C50User485
             commLight.BackColor = System.Drawing.Color.Lime;    //set commLight color to green when get respond
             comTimeOut = 2;     //set commumincation time out to 2
 
-            string rString = e.Data;
-            string[] s1 = rString.Split(';');
+            string[] s1 = e.Data.Split(';');
             Parameters.User.Flow = s1[0];
             Parameters.User.Setpoint = s1[1];
             
@@ -637,13 +636,11 @@ namespace C50User485
 
         void meter_GasIndexEvent(object sender, FentaVia.MFPort.MFPort.MeterEventArgs e)
         {
-            int iTemp;
-            
-            iTemp = Convert.ToInt32(e.Data);
+            int gasIndex = Convert.ToInt32(e.Data);
 
             Parameters.Cali.GasIndex = e.Data;
             Parameters.User.GasNameIndex = e.Data;
-            Parameters.User.GasName = Parameters.Cali.GasName[iTemp];
+            Parameters.User.GasName = Parameters.Cali.GasName[gasIndex];
             
         }
 
@@ -674,12 +671,7 @@ namespace C50User485
 
         void meter_UnitIndexEvent(object sender, FentaVia.MFPort.MFPort.MeterEventArgs e)
         {
-            string iv;
-            int iTemp;
-
-            iTemp = Convert.ToInt32(e.Data) - 1;
-            iv = iTemp.ToString();
-            Parameters.User.UnitIndex = iv;
+            Parameters.User.UnitIndex = (Convert.ToInt32(e.Data) - 1).ToString();
         }
 
         void meter_FullScaleEvent(object sender, FentaVia.MFPort.MFPort.MeterEventArgs e)
@@ -702,7 +694,7 @@ namespace C50User485
             FullScaleWaitEvent.Set(); 
         }
 
-        void meter_SetpointAnalogEvent(object send, FentaVia.MFPort.MFPort.MeterEventArgs e)
+        void meter_SetpointAnalogEvent(object sender, FentaVia.MFPort.MFPort.MeterEventArgs e)
         {
             commLight.BackColor = System.Drawing.Color.Lime;    //set commLight color to green when get respond
             comTimeOut = 2;     //set commumincation time out to 2
@@ -720,7 +712,7 @@ namespace C50User485
             }        
         }
 
-        void meter_SetpointRamEvent(object send, FentaVia.MFPort.MFPort.MeterEventArgs e)
+        void meter_SetpointRamEvent(object sender, FentaVia.MFPort.MFPort.MeterEventArgs e)
         {
             commLight.BackColor = System.Drawing.Color.Lime;    //set commLight color to green when get respond
             comTimeOut = 2;     //set commumincation time out to 2
@@ -802,8 +794,7 @@ namespace C50User485
             commLight.BackColor = System.Drawing.Color.Lime;    //set commLight color to green when get respond
             comTimeOut = 2;     //set commumincation time out to 2
 
-            string rString = e.Data;
-            string[] s1 = rString.Split(';');
+            string[] s1 = e.Data.Split(';');
             Parameters.User.Flow = s1[0];
             Parameters.User.Setpoint = MeterFormatter(s1[1], -1);
 
@@ -831,8 +822,7 @@ namespace C50User485
             commLight.BackColor = System.Drawing.Color.Lime;    //set commLight color to green when get respond
             comTimeOut = 2;     //set commumincation time out to 2
 
-            string rString = e.Data;
-            string[] s1 = rString.Split(';');
+            string[] s1 = e.Data.Split(';');
             Parameters.User.Flow = s1[0];
             Parameters.User.Setpoint = MeterFormatter(s1[1], -1);
 
@@ -861,8 +851,7 @@ namespace C50User485
             commLight.BackColor = System.Drawing.Color.Lime;    //set commLight color to green when get respond
             comTimeOut = 2;     //set commumincation time out to 2
 
-            string rString = e.Data;
-            string[] s1 = rString.Split(';');
+            string[] s1 = e.Data.Split(';');
 
             cLib.SetLabelText(dacDisplay, s1[2]);
         }
@@ -913,31 +902,31 @@ namespace C50User485
 
         static void FlowTimer(object flowObject)
         {
-
+            FlowObject flow = (FlowObject)flowObject;
             //each loop will flash the commLight, before sleep
-            ((FlowObject)flowObject).ActionButton.BackColor = System.Drawing.Color.Red;
+            flow.ActionButton.BackColor = System.Drawing.Color.Red;
             while (true)
             {
                 Thread.Sleep(500);
-                ((FlowObject)flowObject).ActionButton.BackColor = System.Drawing.Color.Red;
-                while (((FlowObject)flowObject).FlowInstance.Meter.IsOpen)            //in case the other threads is sending out commands, the IsOpen flag tells if the port is open or not, if not open there is no need to send out command
+                flow.ActionButton.BackColor = System.Drawing.Color.Red;
+                while (flow.FlowInstance.Meter.IsOpen)            //in case the other threads is sending out commands, the IsOpen flag tells if the port is open or not, if not open there is no need to send out command
                 {
                     //if poll is true the meter will respond with data in 100ms
-                    if (((FlowObject)flowObject).FlowInstance.Mp.PortHost.Poll)
+                    if (flow.FlowInstance.Mp.PortHost.Poll)
                     {
-                        ((FlowObject)flowObject).FlowInstance.Meter.ReadMeter("Fsdc", "");
-                        if (((FlowObject)flowObject).ActionButton.BackColor == System.Drawing.Color.LightGreen)
+                        flow.FlowInstance.Meter.ReadMeter("Fsdc", "");
+                        if (flow.ActionButton.BackColor == System.Drawing.Color.LightGreen)
                         {
                             comTimeOut--;
                             if (comTimeOut < 0)
                             {
-                                ((FlowObject)flowObject).ActionButton.BackColor = System.Drawing.Color.Crimson;
+                                flow.ActionButton.BackColor = System.Drawing.Color.Crimson;
                                 comTimeOut = 0;
                             }
                         }
-                        else if (((FlowObject)flowObject).ActionButton.BackColor == System.Drawing.Color.Lime)     //lime is set in event function
+                        else if (flow.ActionButton.BackColor == System.Drawing.Color.Lime)     //lime is set in event function
                         {
-                            ((FlowObject)flowObject).ActionButton.BackColor = System.Drawing.Color.LightGreen;
+                            flow.ActionButton.BackColor = System.Drawing.Color.LightGreen;
                             comTimeOut = 2;
                         }
                     }
@@ -947,12 +936,12 @@ namespace C50User485
                         comTimeOut--;
                         if (comTimeOut < 0)     //no reply from meter, turn commlight to red
                         {
-                            ((FlowObject)flowObject).ActionButton.BackColor = System.Drawing.Color.Crimson;
+                            flow.ActionButton.BackColor = System.Drawing.Color.Crimson;
                             comTimeOut = 0;
                         }
                     }
                     
-                    Thread.Sleep(((FlowObject)flowObject).FlowInstance.Mp.PortHost.SleepTime * 3);    //wait for next poll time, for slow commmunication we need sleep more
+                    Thread.Sleep(flow.FlowInstance.Mp.PortHost.SleepTime * 3);    //wait for next poll time, for slow commmunication we need sleep more
                 }//end while
             }
         }
@@ -1067,11 +1056,6 @@ namespace C50User485
 
         private void adjustMenuItem_Click(object sender, EventArgs e)
         {
-            string mtype;
-            string mversion;
-            mtype = Parameters.ID.Type;
-            mversion = Parameters.ID.Version;
-
             MeterSettings ms = new MeterSettings(meter, Parameters,this.Location.X,this.Location.Y);
             ms.Show();
         }
