@@ -17,7 +17,7 @@ namespace CallBackLib
 
         private delegate void SetTextBoxEnableCallback(TextBox tb, bool flag);
 
-        private delegate void SetButtonEnableCallback(Button tb, bool flag);
+        private delegate void SetButtonEnableCallback(Button bt, bool flag);
 
         private delegate void SetComboBoxCallback(ComboBox cb, string str);
 
@@ -69,15 +69,15 @@ namespace CallBackLib
                 tb.Enabled = flag;
         }
 
-        public void SetButtonEnable(Button tb, bool flag)
+        public void SetButtonEnable(Button bt, bool flag)
         {
-            if (tb.InvokeRequired && tb.IsHandleCreated)
+            if (bt.InvokeRequired && bt.IsHandleCreated)
             {
                 SetButtonEnableCallback deleg = SetButtonEnable;
-                tb.Invoke(deleg, tb, flag);
+                bt.Invoke(deleg, bt, flag);
             }
             else
-                tb.Enabled = flag;
+                bt.Enabled = flag;
         }
 
         public void SetComboBoxText(ComboBox cb, string str)

@@ -264,14 +264,12 @@ namespace C50User485
 
     public bool IsFloatDigit(char cf)
       {
-      bool ret;
-      ret = char.IsDigit(cf) ||
+      return char.IsDigit(cf) ||
             char.IsControl(cf) ||
             (cf == '.') ||
             (cf == '+') ||
             (cf == '-') ||
             (cf == ',');
-      return ret;
       }
 
     private void setpointRAMBox_KeyPress(object sender, KeyPressEventArgs e)

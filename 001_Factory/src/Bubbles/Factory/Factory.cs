@@ -17,7 +17,7 @@ namespace Factory
         private FlowClass.FlowClass fc;
         private Meter meter;
         private MeterParameters.MeterParameters mp;
-        private Thread GetParameters;
+        private Thread ParamsThread;
         private bool mouseDown = false;
 
         private System.ComponentModel.IContainer components = null;
@@ -50,9 +50,8 @@ namespace Factory
             cLib = new CallBackLib.CallBackLib();
             InitializeComponent();
 
-	    string hostVersion = productVersion;
-	    string[] verNumbers = hostVersion.Split('.');
-	    hostVerLabel.Text = "Host Ver " + verNumbers[0] + "." + verNumbers[1];
+            string[] verNumbers = productVersion.Split('.');
+            hostVerLabel.Text = "Host Ver " + verNumbers[0] + "." + verNumbers[1];
 
             if (mp.User.IsController)
             {
@@ -216,18 +215,19 @@ namespace Factory
             cLib.SetLabelText(this.dateLabel, "");
             cLib.SetLabelText(this.manufactureNumberLabel, "");
             cLib.SetBoxText(this.serialNumberBox, "");
-            GetParameters = new Thread(new ParameterizedThreadStart(GetParams));
-            GetParameters.Start(fc);
+            ParamsThread = new Thread(new ParameterizedThreadStart(GetParams));
+            ParamsThread.Start(fc);
         }
 
         private void GetParams(object flowobject)
         {
-            ((FlowClass.FlowClass)flowobject).Mp.PortHost.Poll = false;
-            ((FlowClass.FlowClass)flowobject).Meter.ReadMeter("Vern", "");
-            ((FlowClass.FlowClass)flowobject).Meter.ReadMeter("Srnm", "");
-            ((FlowClass.FlowClass)flowobject).Meter.ReadMeter("Type", "");
-            ((FlowClass.FlowClass)flowobject).Meter.ReadMeter("Date", "");
-            ((FlowClass.FlowClass)flowobject).Mp.PortHost.Poll = true;
+            FlowClass.FlowClass flow = (FlowClass.FlowClass)flowobject;
+            flow.Mp.PortHost.Poll = false;
+            flow.Meter.ReadMeter("Vern", "");
+            flow.Meter.ReadMeter("Srnm", "");
+            flow.Meter.ReadMeter("Type", "");
+            flow.Meter.ReadMeter("Date", "");
+            flow.Mp.PortHost.Poll = true;
         }
 
         protected override void Dispose(bool disposing)
