@@ -1001,14 +1001,7 @@ namespace C50User485
 
         public bool IsFloatDigit(char cf)
         {
-            bool retVal = false;
-
-            if (char.IsDigit(cf) || char.IsControl(cf) || cf == '.' || cf == '+' || cf == '-' || cf == ',')
-            {
-                retVal = true;
-            }
-
-            return retVal;
+            return char.IsDigit(cf) || char.IsControl(cf) || cf == '.' || cf == '+' || cf == '-' || cf == ',';
         }
 
         private void analogToolStripMenuItem_Click(object sender, EventArgs e)

@@ -129,18 +129,12 @@ namespace Factory
         }
         public bool IsIntegerDigit(char cf)
         {
-            bool Isit;
-            if (Char.IsDigit(cf) || Char.IsControl(cf) || cf == '+' || cf == '-')
-                Isit = true;
-            else
-                Isit = false;
-
-            return Isit;
+            return Char.IsDigit(cf) || Char.IsControl(cf) || cf == '+' || cf == '-';
 
         }
         private void serialNumberBox_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == '\r')
             {
                 meter.SendMeter("~IDSN", serialNumberBox.Text);
                 meter.SendMeter("~DATE", DateTime.Now.ToString());
