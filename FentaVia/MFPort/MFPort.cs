@@ -415,7 +415,7 @@ namespace FentaVia.MFPort
                     LRC += message[i];
                 }
             }
-            if (portParams.Ascii485)
+            if (portParams.Ascii485 || portParams.AsciiModbus)
             {
                 for (int i = 1; i < message.Length - 4; i++)
                 {
@@ -451,7 +451,7 @@ namespace FentaVia.MFPort
             }
             if (portParams.AsciiModbus)
             {
-                lock (mSendQueue) mSendQueue.Enqueue(PackAsciiCommand(header, value));
+                lock (mSendQueue) mSendQueue.Enqueue(PackAsciiModbusCommand(header, value));
             }
         }
 
@@ -533,7 +533,7 @@ namespace FentaVia.MFPort
             //Create byte array of the proper length
             byte[] packet = new byte[packetLength];
             packet[0] = (byte)':';
-            AE.GetBytes(portParams.Address, 0, 2, packet, 1);
+            AE.GetBytes(portParams.AddressHex, 0, 2, packet, 1);
             AE.GetBytes(header, 0, 5, packet, 3);
             AE.GetBytes(value, 0, value.Length, packet, 8);
             LRC = CalcLRC(packet);

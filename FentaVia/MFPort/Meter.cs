@@ -6,6 +6,7 @@ namespace FentaVia.MFPort
 		{
 			this.Close();
 			mf.Dispose();
+			meterWait.Close();
 		}
 /// <summary>
 /// This meter class interfaces between the application and MFPort. It supports all constituent

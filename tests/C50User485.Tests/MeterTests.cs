@@ -103,7 +103,7 @@ namespace C50User485.Tests
         }
 
         [Fact]
-        public void Disposing_an_open_port_closes_it()
+        public void Disposing_an_open_port_closes_it_and_a_meter_its_wait_handle()
         {
             var p = new MeterParameters.MeterParameters().PortHost;
             p.Name = Ui.MeterPort;
@@ -111,6 +111,10 @@ namespace C50User485.Tests
             port.Open(p);
             port.Dispose();
             Assert.False(port.IsOpen);
+
+            Meter meter = new Meter(p);
+            meter.Dispose();
+            Assert.True(meter.meterWait.SafeWaitHandle.IsClosed);
         }
     }
 }

@@ -31,6 +31,11 @@ namespace C50User485.Tests
             Assert.Equal("F9", Port(true).CalcLRC(Encoding.ASCII.GetBytes(":\x03\x04LL\r\n")));
             Assert.Equal("F9", Port(false).CalcLRC(Encoding.ASCII.GetBytes("\x03\x04LL\r\n")));
             Assert.Equal("00", Port(false).CalcLRC(Encoding.ASCII.GetBytes("@@@@LL\r\n")));
+            // Ascii Modbus frames begin with ':' as Ascii485 ones do
+            var modbus = new MeterParameters.MeterParameters().PortHost;
+            modbus.Ascii485 = false;
+            modbus.AsciiModbus = true;
+            Assert.Equal("F9", new MFPort(modbus).CalcLRC(Encoding.ASCII.GetBytes(":\x03\x04LL\r\n")));
         }
 
         [Fact]
