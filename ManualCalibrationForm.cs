@@ -826,6 +826,7 @@ namespace C50User485
             Parameters.User.Flow = s1[0];
             Parameters.User.Setpoint = MeterFormatter(s1[1], -1);
 
+            Parameters.PortHost.Counter++;
             if (Parameters.PortHost.Counter > 999999999)
             {
                 Parameters.PortHost.Counter = 0;
@@ -882,8 +883,6 @@ namespace C50User485
             InitializeMeterEvents();
 
             meter.DeviceAddressEvent += new FentaVia.MFPort.MeterDelegate(meter_DeviceAddressEvent);
-            //add random event to start the flowtimer thread
-            meter.FlowSetpointDacEvent += new FentaVia.MFPort.MeterDelegate(meter_FlowSetpointDacEvent);
 
             //Start a thread to continuously send Fsdc to the meter.
             FlowThread = new Thread(new ParameterizedThreadStart(FlowTimer));

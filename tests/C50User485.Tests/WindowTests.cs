@@ -154,16 +154,35 @@ namespace C50User485.Tests
             }
         }
 
+        // A reply as the meter's receive thread hands it on.
+        static void Receive(ManualCalibrationForm main, string header, string data)
+        {
+            MethodInfo received = typeof(FentaVia.MFPort.Meter).GetMethod("mf_MessageReceivedEvent", BindingFlags.Instance | BindingFlags.NonPublic);
+            received.Invoke(Ui.MeterOf(main), new object[] { null, new FentaVia.MFPort.MFPort.MeterEventArgs("01", header, data, "00") });
+        }
+
         [Fact]
         public void Analog_input_zero_replies_are_kept_apart()
         {
             using (ManualCalibrationForm main = new ManualCalibrationForm())
             {
-                MethodInfo received = typeof(FentaVia.MFPort.Meter).GetMethod("mf_MessageReceivedEvent", BindingFlags.Instance | BindingFlags.NonPublic);
-                received.Invoke(Ui.MeterOf(main), new object[] { null, new FentaVia.MFPort.MFPort.MeterEventArgs("01", "Zi4_", "410", "00") });
-                received.Invoke(Ui.MeterOf(main), new object[] { null, new FentaVia.MFPort.MFPort.MeterEventArgs("01", "Zi20", "2050", "00") });
+                Receive(main, "Zi4_", "410");
+                Receive(main, "Zi20", "2050");
                 Assert.Equal("410", main.Parameters.Analog.InFourZero);
                 Assert.Equal("2050", main.Parameters.Analog.InTwentyZero);
+            }
+        }
+
+        [Fact]
+        public void Each_flow_reply_is_counted_once()
+        {
+            using (ManualCalibrationForm main = new ManualCalibrationForm())
+            {
+                Receive(main, "Fsdc", "25.050,25.000,1024");
+                Assert.Equal(1, main.Parameters.PortHost.Counter);
+                Receive(main, "Flsp", "25.050,25.000");
+                Assert.Equal(2, main.Parameters.PortHost.Counter);
+                Assert.EndsWith(": 2", Ui.Text(main, "comPortCountLabel"));
             }
         }
 
