@@ -83,13 +83,13 @@ namespace C50User485
       addressBox.Text = mp.PortHost.Address;
       
       ParamsThread = new Thread(new ThreadStart(GetParameters));
-      ParamsThread.Start();
 
       while (meter.SendQueueCount != 0 && meter.IsOpen)
           Thread.Sleep(100);
       Thread.Sleep(mp.PortHost.SleepTime);
 
       mp.PortHost.Poll = true;
+      ParamsThread.Start();    // after the poll is back on: the reads turn it off and on themselves
 
       }
 
@@ -319,6 +319,8 @@ namespace C50User485
       {
       if (e.KeyChar == '\r')
         {
+        if (ParamsThread != null)
+          ParamsThread.Join();    // the last address's reads end first: both would turn the poll on and off
         if (this.addressBox.Text.Length < 1)
           {
           this.addressBox.Text = "1";
@@ -392,6 +394,20 @@ namespace C50User485
         {
         components.Dispose();
         }
+      this.meter.GasIndexEvent   -= new MeterDelegate(meter_GasIndexEvent);
+      this.meter.GasNameEvent    -= new MeterDelegate(meter_GasNameEvent);
+      this.meter.GasSpanEvent    -= new MeterDelegate(meter_GasSpanEvent);
+      this.meter.GasFullScaleEvent-= new MeterDelegate(meter_GasFullScaleEvent);
+      this.meter.FactoryGasFullScaleEvent -= new MeterDelegate(meter_FactoryGasFullScaleEvent);
+      this.meter.FullScaleEvent   -= new MeterDelegate(meter_FullScaleEvent);
+      this.meter.DeviceAddressEvent  -= new MeterDelegate(meter_DeviceAddressEvent);
+      this.meter.TypeEvent  -= new MeterDelegate(meter_TypeEvent);
+      this.meter.FlowSetpointDacEvent -= new MeterDelegate(meter_FlowSetpointDacEvent);
+      this.meter.SetpointFlashEvent -= new MeterDelegate(meter_SetpointFlashEvent);
+      this.meter.SetpointRamEvent -= new MeterDelegate(meter_SetpointRamEvent);
+      this.meter.SpanEvent -= new MeterDelegate(meter_SpanEvent);
+      this.meter.GasSpanEvent -= new MeterDelegate(meter_SpanEvent);
+      this.meter.SetpointSourceEvent  -= new MeterDelegate(meter_SetpointSourceEvent);
       base.Dispose(disposing);
       }
     

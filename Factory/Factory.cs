@@ -203,6 +203,8 @@ namespace Factory
 
         private void syncButton_Click(object sender, EventArgs e)
         {
+            if (ParamsThread != null)
+                ParamsThread.Join();    // the last Sync's reads end first: both would turn the poll on and off
             cLib.SetRadioButtonCheck(this.controllerRadioButton, false);
             cLib.SetRadioButtonCheck(this.meterRadioButton, false);
             cLib.SetLabelText(this.firmwareVersionLabel, "");
@@ -230,6 +232,11 @@ namespace Factory
             {
                 components.Dispose();
             }
+            meter.VersionNumberEvent -= new MeterDelegate(meter_VersionNumberEvent);
+            meter.SerialNumberEvent -= new MeterDelegate(meter_SerialNumberEvent);
+            meter.ManufactureNumberEvent -= new MeterDelegate(meter_ManufactureNumberEvent);
+            meter.DateEvent -= new MeterDelegate(meter_DateEvent);
+            meter.TypeEvent -= new MeterDelegate(meter_TypeEvent);
             base.Dispose(disposing);
         }
 

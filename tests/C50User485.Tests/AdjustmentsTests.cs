@@ -1,4 +1,6 @@
 using System;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -141,16 +143,44 @@ namespace C50User485.Tests
             Ui.WaitFor(() => Enabled("setpointRAMBox") && Ui.Text(main, "setpointSourceDisplay") == "Digital");
         }
 
-        // The closed Adjustments and Info windows still listen to the meter: its replies must not end the program.
+        // The reads of the Adjustments window, at its start and on a node address entered twice
+        // in a row, stop the poll until the last of them is answered.
         [Fact]
-        public void Replies_after_Adjustments_and_Info_are_closed_leave_the_program_running()
+        public void Adjustments_reads_keep_the_poll_stopped_while_they_run()
+        {
+            // Get Parameters and the first window read at once (other windows): their reads end first
+            Func<object, Thread> reads = window => (Thread)window.GetType().GetField("ParamsThread", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window);
+            Ui.WaitFor(() => !reads(main).IsAlive && !reads(adjust).IsAlive);
+            Ui.Pump(500);
+            Assert.Equal(0, Ui.PollsDuringReads(main, "Type", "Setp", 1, () => Ui.Menu(main, "adjustMenuItem")));
+            MeterSettings second = Ui.Window<MeterSettings>();
+            Assert.Equal(0, Ui.PollsDuringReads(main, "Type", "Setp", 2, () =>
+            {
+                Ui.Enter(second, "addressBox", "1");
+                Ui.Pump(1000);
+                Ui.Enter(second, "addressBox", "1");
+            }));
+        }
+
+        // The closed Adjustments and Info windows no longer listen to the meter; the program runs on.
+        [Fact]
+        public void Replies_after_Adjustments_and_Info_are_closed_leave_those_windows_alone()
         {
             Ui.Menu(main, "infoMenuItem");
-            Ui.Window<Factory.Factory>().Close();
+            Factory.Factory info = Ui.Window<Factory.Factory>();
+            Label version = Ui.Find<Label>(info, "firmwareVersionLabel");
+            TextBox span = Ui.Find<TextBox>(adjust, "spanBox");
+            info.Close();
             adjust.Close();
+            version.Text = "";
+            span.Text = "";
+            Ui.MeterOf(main).ReadMeter("Vern", "");
+            Ui.MeterOf(main).ReadMeter("Span", "");
             Ui.Menu(main, "getParametersToolStripMenuItem");
             Ui.Pump(3000);
             Assert.True(Ui.Talking(main));
+            Assert.Equal("", version.Text);
+            Assert.Equal("", span.Text);
         }
     }
 }

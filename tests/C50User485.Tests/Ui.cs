@@ -113,6 +113,36 @@ namespace C50User485.Tests
             return (FentaVia.MFPort.Meter)typeof(ManualCalibrationForm).GetField("meter", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
         }
 
+        // Runs the steps, then counts the poll replies (Fsdc) that came while a read sequence, its
+        // first to its last reply, was running; reads: how many sequences the steps start.
+        public static int PollsDuringReads(ManualCalibrationForm main, string first, string last, int reads, Action steps)
+        {
+            int running = 0, done = 0, polls = 0;
+            FentaVia.MFPort.MeterDelegate count = (sender, e) =>
+            {
+                if (e.Header == first)
+                    running++;
+                else if (e.Header == last)
+                {
+                    running--;
+                    done++;
+                }
+                else if (e.Header == "Fsdc" && running > 0)
+                    polls++;
+            };
+            MeterOf(main).MessageEvent += count;
+            try
+            {
+                steps();
+                WaitFor(() => done == reads);
+            }
+            finally
+            {
+                MeterOf(main).MessageEvent -= count;
+            }
+            return polls;
+        }
+
         // The windows of one test, newest first, the main window (and its port) last.
         public static void CloseAll()
         {

@@ -200,9 +200,19 @@ namespace C50User485.Tests
             string[] version = main.ProductVersion.Split('.');
             Assert.Equal("Host Ver " + version[0] + "." + version[1], Ui.Text(info, "hostVerLabel"));
 
-            Ui.Find<Button>(info, "syncButton").PerformClick();
+            Button sync = Ui.Find<Button>(info, "syncButton");
+            sync.PerformClick();
             Assert.Equal("", Ui.Text(info, "firmwareVersionLabel"));
             Assert.False(Ui.Find<RadioButton>(info, "controllerRadioButton").Checked);
+            Ui.WaitFor(read);
+
+            // Sync clicked again while it reads: the poll stays stopped until the reads are answered
+            Assert.Equal(0, Ui.PollsDuringReads(main, "Vern", "Date", 2, () =>
+            {
+                sync.PerformClick();
+                Ui.Pump(500);
+                sync.PerformClick();
+            }));
             Ui.WaitFor(read);
         }
     }
