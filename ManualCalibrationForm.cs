@@ -145,7 +145,7 @@ namespace C50User485
 
         void meter_FlowEvent(object sender, FentaVia.MFPort.MFPort.MeterEventArgs e)
         {
-            commLight.BackColor = System.Drawing.Color.Lime;    //set commLight color to green when get respond
+            cLib.SetButtonColor(commLight, System.Drawing.Color.Lime);    //set commLight color to green when get respond
             comTimeOut = 2;     //set commumincation time out to 2
 
             Parameters.User.Flow = e.Data;
@@ -171,7 +171,7 @@ namespace C50User485
 
         void meter_FlowSetpointDacEvent(object sender, FentaVia.MFPort.MFPort.MeterEventArgs e)
         {
-            commLight.BackColor = System.Drawing.Color.Lime;    //set commLight color to green when get respond
+            cLib.SetButtonColor(commLight, System.Drawing.Color.Lime);    //set commLight color to green when get respond
             comTimeOut = 2;     //set commumincation time out to 2
 
             string[] s1 = e.Data.Split(';');
@@ -211,7 +211,7 @@ namespace C50User485
 
         void meter_CrntGasNameEvent(object sender, FentaVia.MFPort.MFPort.MeterEventArgs e)
         {
-            commLight.BackColor = System.Drawing.Color.Lime;    //set commLight color to green when get respond
+            cLib.SetButtonColor(commLight, System.Drawing.Color.Lime);    //set commLight color to green when get respond
             comTimeOut = 2;     //set commumincation time out to 2
 
             Parameters.User.GasName = e.Data;
@@ -453,7 +453,7 @@ namespace C50User485
 
         void meter_GasFullScaleEvent(object sender, FentaVia.MFPort.MFPort.MeterEventArgs e)
         {
-            commLight.BackColor = System.Drawing.Color.Lime;    //set commLight color to green when get respond
+            cLib.SetButtonColor(commLight, System.Drawing.Color.Lime);    //set commLight color to green when get respond
             comTimeOut = 2;     //set commumincation time out to 2
 
             Parameters.Cali.GasIndex = e.Data.Substring(0,1);
@@ -479,7 +479,7 @@ namespace C50User485
 
         void meter_GasNameEvent(object sender, FentaVia.MFPort.MFPort.MeterEventArgs e)
         {
-            commLight.BackColor = System.Drawing.Color.Lime;    //set commLight color to green when get respond
+            cLib.SetButtonColor(commLight, System.Drawing.Color.Lime);    //set commLight color to green when get respond
             comTimeOut = 2;     //set commumincation time out to 2
 
             int cIndex;
@@ -495,7 +495,7 @@ namespace C50User485
 
         void meter_TypeEvent(object sender, FentaVia.MFPort.MFPort.MeterEventArgs e)
         {
-            commLight.BackColor = System.Drawing.Color.Lime;    //set commLight color to green when get respond
+            cLib.SetButtonColor(commLight, System.Drawing.Color.Lime);    //set commLight color to green when get respond
             comTimeOut = 2;     //set commumincation time out to 2
 
             Parameters.ID.Type = e.Data;
@@ -573,7 +573,7 @@ namespace C50User485
 
         void meter_SetpointSourceEvent(object sender, FentaVia.MFPort.MFPort.MeterEventArgs e)
         {
-            commLight.BackColor = System.Drawing.Color.Lime;    //set commLight color to green when get respond
+            cLib.SetButtonColor(commLight, System.Drawing.Color.Lime);    //set commLight color to green when get respond
             comTimeOut = 2;     //set commumincation time out to 2
 
             if (Parameters.User.IsController)
@@ -610,7 +610,7 @@ namespace C50User485
 
         void meter_UnitsEvent(object sender, FentaVia.MFPort.MFPort.MeterEventArgs e)
         {
-            commLight.BackColor = System.Drawing.Color.Lime;    //set commLight color to green when get respond
+            cLib.SetButtonColor(commLight, System.Drawing.Color.Lime);    //set commLight color to green when get respond
             comTimeOut = 2;     //set commumincation time out to 2
 
             Parameters.User.Units = e.Data;
@@ -676,7 +676,7 @@ namespace C50User485
 
         void meter_FullScaleEvent(object sender, FentaVia.MFPort.MFPort.MeterEventArgs e)
         {
-            commLight.BackColor = System.Drawing.Color.Lime;    //set commLight color to green when get respond
+            cLib.SetButtonColor(commLight, System.Drawing.Color.Lime);    //set commLight color to green when get respond
             comTimeOut = 2;     //set commumincation time out to 2
 
             Parameters.User.FullScale = e.Data;
@@ -696,7 +696,7 @@ namespace C50User485
 
         void meter_SetpointAnalogEvent(object sender, FentaVia.MFPort.MFPort.MeterEventArgs e)
         {
-            commLight.BackColor = System.Drawing.Color.Lime;    //set commLight color to green when get respond
+            cLib.SetButtonColor(commLight, System.Drawing.Color.Lime);    //set commLight color to green when get respond
             comTimeOut = 2;     //set commumincation time out to 2
 
             Parameters.User.Setpoint = MeterFormatter(e.Data, -1);
@@ -714,7 +714,7 @@ namespace C50User485
 
         void meter_SetpointRamEvent(object sender, FentaVia.MFPort.MFPort.MeterEventArgs e)
         {
-            commLight.BackColor = System.Drawing.Color.Lime;    //set commLight color to green when get respond
+            cLib.SetButtonColor(commLight, System.Drawing.Color.Lime);    //set commLight color to green when get respond
             comTimeOut = 2;     //set commumincation time out to 2
 
             Parameters.User.Setpoint = MeterFormatter(e.Data, -1);
@@ -735,7 +735,7 @@ namespace C50User485
 
         void meter_SetpointFlashEvent(object sender, FentaVia.MFPort.MFPort.MeterEventArgs e)
         {
-            commLight.BackColor = System.Drawing.Color.Lime;    //set commLight color to green when get respond
+            cLib.SetButtonColor(commLight, System.Drawing.Color.Lime);    //set commLight color to green when get respond
             comTimeOut = 2;     //set commumincation time out to 2
 
             Parameters.User.Setpoint = MeterFormatter(e.Data, -1);
@@ -755,7 +755,7 @@ namespace C50User485
 
         void meter_SetpointActiveEvent(object sender, FentaVia.MFPort.MFPort.MeterEventArgs e)
         {
-            commLight.BackColor = System.Drawing.Color.Lime;    //set commLight color to green when get respond
+            cLib.SetButtonColor(commLight, System.Drawing.Color.Lime);    //set commLight color to green when get respond
             comTimeOut = 2;     //set commumincation time out to 2
 
             Parameters.User.Setpoint = MeterFormatter(e.Data, -1);
@@ -773,7 +773,7 @@ namespace C50User485
 
         void meter_SetpointEvent(object sender, FentaVia.MFPort.MFPort.MeterEventArgs e)
         {
-            commLight.BackColor = System.Drawing.Color.Lime;    //set commLight color to green when get respond
+            cLib.SetButtonColor(commLight, System.Drawing.Color.Lime);    //set commLight color to green when get respond
             comTimeOut = 2;     //set commumincation time out to 2
 
             Parameters.User.Setpoint = e.Data;
@@ -791,7 +791,7 @@ namespace C50User485
 
         void meter_FlowSetpointRDiffEvent(object sender, FentaVia.MFPort.MFPort.MeterEventArgs e)
         {
-            commLight.BackColor = System.Drawing.Color.Lime;    //set commLight color to green when get respond
+            cLib.SetButtonColor(commLight, System.Drawing.Color.Lime);    //set commLight color to green when get respond
             comTimeOut = 2;     //set commumincation time out to 2
 
             string[] s1 = e.Data.Split(';');
@@ -819,7 +819,7 @@ namespace C50User485
 
         void meter_FlowSetpointEvent(object sender, FentaVia.MFPort.MFPort.MeterEventArgs e)
         {
-            commLight.BackColor = System.Drawing.Color.Lime;    //set commLight color to green when get respond
+            cLib.SetButtonColor(commLight, System.Drawing.Color.Lime);    //set commLight color to green when get respond
             comTimeOut = 2;     //set commumincation time out to 2
 
             string[] s1 = e.Data.Split(';');
@@ -849,7 +849,7 @@ namespace C50User485
         {
             //changed for User485 to output valve index
 
-            commLight.BackColor = System.Drawing.Color.Lime;    //set commLight color to green when get respond
+            cLib.SetButtonColor(commLight, System.Drawing.Color.Lime);    //set commLight color to green when get respond
             comTimeOut = 2;     //set commumincation time out to 2
 
             string[] s1 = e.Data.Split(';');
@@ -902,12 +902,13 @@ namespace C50User485
         static void FlowTimer(object flowObject)
         {
             FlowObject flow = (FlowObject)flowObject;
+            CallBackLib.CallBackLib cLib = new CallBackLib.CallBackLib();    // the light is set on the window's thread
             //each loop will flash the commLight, before sleep
-            flow.ActionButton.BackColor = System.Drawing.Color.Red;
+            cLib.SetButtonColor(flow.ActionButton, System.Drawing.Color.Red);
             while (true)
             {
                 Thread.Sleep(500);
-                flow.ActionButton.BackColor = System.Drawing.Color.Red;
+                cLib.SetButtonColor(flow.ActionButton, System.Drawing.Color.Red);
                 while (flow.FlowInstance.Meter.IsOpen)            //in case the other threads is sending out commands, the IsOpen flag tells if the port is open or not, if not open there is no need to send out command
                 {
                     //if poll is true the meter will respond with data in 100ms
@@ -919,13 +920,13 @@ namespace C50User485
                             comTimeOut--;
                             if (comTimeOut < 0)
                             {
-                                flow.ActionButton.BackColor = System.Drawing.Color.Crimson;
+                                cLib.SetButtonColor(flow.ActionButton, System.Drawing.Color.Crimson);
                                 comTimeOut = 0;
                             }
                         }
                         else if (flow.ActionButton.BackColor == System.Drawing.Color.Lime)     //lime is set in event function
                         {
-                            flow.ActionButton.BackColor = System.Drawing.Color.LightGreen;
+                            cLib.SetButtonColor(flow.ActionButton, System.Drawing.Color.LightGreen);
                             comTimeOut = 2;
                         }
                     }
@@ -935,7 +936,7 @@ namespace C50User485
                         comTimeOut--;
                         if (comTimeOut < 0)     //no reply from meter, turn commlight to red
                         {
-                            flow.ActionButton.BackColor = System.Drawing.Color.Crimson;
+                            cLib.SetButtonColor(flow.ActionButton, System.Drawing.Color.Crimson);
                             comTimeOut = 0;
                         }
                     }

@@ -19,6 +19,8 @@ namespace CallBackLib
 
         private delegate void SetButtonEnableCallback(Button bt, bool flag);
 
+        private delegate void SetButtonColorCallback(Button bt, Color color);
+
         private delegate void SetComboBoxCallback(ComboBox cb, string str);
 
         private delegate void SetComboBoxEnableCallback(ComboBox cb, bool flag);
@@ -78,6 +80,17 @@ namespace CallBackLib
             }
             else
                 bt.Enabled = flag;
+        }
+
+        public void SetButtonColor(Button bt, Color color)
+        {
+            if (bt.InvokeRequired && bt.IsHandleCreated)
+            {
+                SetButtonColorCallback deleg = SetButtonColor;
+                bt.Invoke(deleg, bt, color);
+            }
+            else
+                bt.BackColor = color;
         }
 
         public void SetComboBoxText(ComboBox cb, string str)
